@@ -1,0 +1,12 @@
+using System.CodeDom.Compiler;
+using System.Configuration;
+
+namespace ResourceDownloader.Properties
+{
+	[GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "16.6.0.0")]
+	internal sealed class Settings : ApplicationSettingsBase
+	{
+		private static Settings defaultInstance = (Settings)SettingsBase.Synchronized(new Settings());
+		public static Settings Default() => defaultInstance;
+	}
+}

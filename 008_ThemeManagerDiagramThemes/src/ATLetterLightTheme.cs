@@ -1,0 +1,17 @@
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.ViewInfo;
+using ThemeManager.Controllers;
+
+namespace ThemeManager.DiagramThemes
+{
+	/// <summary>
+	/// Step style for the Letter theme; adds nothing to its base, so its looks come wholly from
+	/// AActionLightTheme.
+	/// </summary>
+	internal class ATLetterLightTheme : AActionLightTheme
+	{
+		public ATLetterLightTheme()
+		{
+		}
+	}
+}

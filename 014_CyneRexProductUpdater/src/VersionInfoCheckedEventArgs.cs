@@ -1,0 +1,9 @@
+using System;
+
+namespace CyneRex.ProductUpdater
+{
+	public class VersionInfoCheckedEventArgs : EventArgs
+	{
+		public DateTime UpdatesDate { get; set; }
+	}
+}

@@ -1,0 +1,4 @@
+internal abstract class ByteSource2
+{
+	public abstract byte GetNextByte();
+}

@@ -1,0 +1,6 @@
+internal interface IDataSource
+{
+	int GetCount();
+	byte[] GetPayload();
+	long GetTotalSize();
+}

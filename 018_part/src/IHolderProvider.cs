@@ -1,0 +1,4 @@
+internal interface IHolderProvider
+{
+	IValueHolder GetHolder();
+}

@@ -1,0 +1,6 @@
+internal interface IValueHolder
+{
+	bool IsReady();
+	object GetValue();
+	void Release();
+}

@@ -1,0 +1,4 @@
+internal interface IValueProvider<T> : IValueHolder, IResettable
+{
+	new T GetValue();
+}

@@ -1,0 +1,7 @@
+internal static class Program
+{
+    static void Main(string[] args)
+    {
+        Launcher.Run(args);
+    }
+}
