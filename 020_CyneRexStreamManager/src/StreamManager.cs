@@ -1,4 +1,4 @@
-using Global.GlobalSettings;
+using Global;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,0 +1,33 @@
+using System;
+using System.IO;
+
+namespace Global.SettingsManager
+{
+    /// <summary>
+    /// Папка настроек продукта.
+    /// </summary>
+    public class SettingsLocationManager
+    {
+        private static readonly SettingsLocationManager _instance = new SettingsLocationManager();
+
+        public static SettingsLocationManager Instance
+        {
+            get { return _instance; }
+        }
+
+        private SettingsLocationManager()
+        {
+            BaseLocation = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "CyneRex");
+        }
+
+        /// <summary>
+        /// Папка, в которой лежат файлы настроек.
+        /// </summary>
+        public string BaseLocation { get; private set; }
+
+        public void Init(string baseLocation)
+        {
+            BaseLocation = baseLocation;
+        }
+    }
+}
