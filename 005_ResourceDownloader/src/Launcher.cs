@@ -104,7 +104,7 @@ internal static partial class Launcher
 				SendTimeout = timeSpan3,
 				MaxConnections = 500
 			};
-			if (!WcfHelper.CreateHost(ref serviceHost, ref binding, hostInfo))
+			if (!WcfHelper.CreateHost(out serviceHost, out binding, hostInfo))
 			{
 				throw new Exception(ResourceStrings.az(685413096));
 			}

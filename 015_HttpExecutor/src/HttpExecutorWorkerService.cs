@@ -76,7 +76,7 @@ internal sealed class HttpExecutorWorkerService : IHttpExecutorWorker, IWcfServi
 
         ServiceHost h = null;
         // Without a host the parent cannot reach this worker, so the process kills itself.
-        if (WcfHelper.CreateHost(ref h, hostInfo))
+        if (WcfHelper.CreateHost(out h, hostInfo))
         {
             Host = h;
         }
@@ -109,7 +109,7 @@ internal sealed class HttpExecutorWorkerService : IHttpExecutorWorker, IWcfServi
             MaxConnections = 1000
         };
 
-        if (!WcfHelper.CreateChannel(ref _callBackWcfKeeper, ch))
+        if (!WcfHelper.CreateChannel(out _callBackWcfKeeper, ch))
         {
             Log.Debug(StringResolver.ResolveString(-41752792));
 
