@@ -51,7 +51,7 @@ namespace ZenbeNor
 
     /// <summary>
     /// Raised when a job starts; Attempts is the count drawn for this run, and TaskCallBack is set
-    /// only for BySuccess and ByFail jobs.
+    /// only for NoRepeat and RepeatMinDeltaFromCreationToTime jobs.
     /// </summary>
     public class EventArgsSchedule : EventArgs
     {
@@ -344,7 +344,7 @@ namespace ZenbeNor
         {
             // Read once so that every check within one tick uses the same moment.
             var currentDateTime = CurrentDateTime;
-            if (settings.SchedulerExecutePeriod.ExecutePeriod == Common.ExecutePeriod.None)
+            if (settings.SchedulerExecutePeriod.ExecutePeriod == Common.ExecutePeriod.NotSpecified)
                 return;
             if (!settings.IsActive)
                 return;
@@ -388,8 +388,8 @@ namespace ZenbeNor
             {
                 switch (settings.SchedulerRepeatType.RepeatType)
                 {
-                    case Common.RepeatType.BySuccess:
-                    case Common.RepeatType.ByFail:
+                    case Common.RepeatType.NoRepeat:
+                    case Common.RepeatType.RepeatMinDeltaFromCreationToTime:
                         // MinValue marks that the next time depends on the result; the event fires
                         // only on change, not every second.
                         if (settings.SchedulerHelpProp.NextScheduleTime != DateTime.MinValue)
@@ -433,8 +433,8 @@ namespace ZenbeNor
             LogExecutes.Add(new LogExecute(settings.Id, settings.SchedulerHelpProp.LastScheduleTime.Value, settings.SchedulerHelpProp.AttemptsCountToDo));
             SchedulerLogger.Instance.Trace($"DoAction: {settings.Id} {settings.SchedulerHelpProp.LastScheduleTime} {settings.SchedulerHelpProp.AttemptsCountToDo}");
             EventArgsSchedule.CallBack callBack = null;
-            if (settings.SchedulerRepeatType.RepeatType == Common.RepeatType.BySuccess ||
-                settings.SchedulerRepeatType.RepeatType == Common.RepeatType.ByFail)
+            if (settings.SchedulerRepeatType.RepeatType == Common.RepeatType.NoRepeat ||
+                settings.SchedulerRepeatType.RepeatType == Common.RepeatType.RepeatMinDeltaFromCreationToTime)
                 callBack = TaskCallback;
             OnEventSchedule(this, new EventArgsSchedule(settings.Id, settings.SchedulerHelpProp.LastScheduleTime, settings.SchedulerHelpProp.AttemptsCountToDo, callBack)
             {
@@ -442,8 +442,8 @@ namespace ZenbeNor
             });
             // Fixed-interval modes count the run and schedule from its start time right away;
             // result-driven modes wait for TaskCallback.
-            if (settings.SchedulerRepeatType.RepeatType == Common.RepeatType.EveryNTimes ||
-                settings.SchedulerRepeatType.RepeatType == Common.RepeatType.EveryNSeconds)
+            if (settings.SchedulerRepeatType.RepeatType == Common.RepeatType.RepeatCountDayCreationToTime ||
+                settings.SchedulerRepeatType.RepeatType == Common.RepeatType.RepeatMinIntervalFromStartToTime)
             {
                 settings.SchedulerHelpProp.RepeatCountDayCompleted++;
                 settings.SchedulerHelpProp.RepeatCountTotalCompleted++;
@@ -473,7 +473,7 @@ namespace ZenbeNor
                 return;
             lock (settings)
             {
-                if (settings.SchedulerRepeatType.RepeatType == Common.RepeatType.BySuccess || settings.SchedulerRepeatType.RepeatType == Common.RepeatType.ByFail)
+                if (settings.SchedulerRepeatType.RepeatType == Common.RepeatType.NoRepeat || settings.SchedulerRepeatType.RepeatType == Common.RepeatType.RepeatMinDeltaFromCreationToTime)
                 {
                     settings.SchedulerHelpProp.AttemptsCountCompleted++;
                     if (settings.SchedulerHelpProp.AttemptsCountCompleted < settings.SchedulerHelpProp.AttemptsCountToDo && !isDone)

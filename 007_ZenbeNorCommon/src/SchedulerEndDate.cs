@@ -36,17 +36,17 @@ namespace ZenbeNor.Common
                 {
                     if (value == _endDateType) return;
                     _endDateType = value;
-                    // Switching to OnDate or Infinity resets the repeat count to 1; Count keeps an
+                    // Switching to FixedDateTime or NoEndDate resets the repeat count to 1; RepeatCountTotal keeps an
                     // existing range.
                     switch (value)
                     {
-                        case EndDateType.Count:
+                        case EndDateType.RepeatCountTotal:
                             if (_repeatCountTotalRange == null) SetRepeatCountTotalRange(1);
                             break;
-                        case EndDateType.OnDate:
+                        case EndDateType.FixedDateTime:
                             SetRepeatCountTotalRange(1);
                             break;
-                        case EndDateType.Infinity:
+                        case EndDateType.NoEndDate:
                             SetRepeatCountTotalRange(1);
                             // MinValue here means "no end date"; the EndDate getter treats it as
                             // unset.
@@ -63,18 +63,18 @@ namespace ZenbeNor.Common
         {
             get
             {
-                // A getter with a side effect: reading an unset date under OnDate fixes it to the
+                // A getter with a side effect: reading an unset date under FixedDateTime fixes it to the
                 // current time.
-                if (EndDateType == EndDateType.OnDate && _endDate == DateTime.MinValue) _endDate = DateTime.Now;
+                if (EndDateType == EndDateType.FixedDateTime && _endDate == DateTime.MinValue) _endDate = DateTime.Now;
                 return _endDate;
             }
             set
             {
                 lock (_syncObject)
                 {
-                    // Any real date forces the OnDate mode before the equality check, so this
+                    // Any real date forces the FixedDateTime mode before the equality check, so this
                     // happens even when the date is unchanged.
-                    if (value != DateTime.MinValue) EndDateType = EndDateType.OnDate;
+                    if (value != DateTime.MinValue) EndDateType = EndDateType.FixedDateTime;
                     if (value == _endDate) return;
                     _endDate = value;
                     OnPropertyChanged();
@@ -150,7 +150,7 @@ namespace ZenbeNor.Common
 
         public void Copy(SchedulerEndDate source)
         {
-            // Order matters: setting EndDate switches the type to OnDate, and the type is assigned
+            // Order matters: setting EndDate switches the type to FixedDateTime, and the type is assigned
             // last so the source's type wins; its switch may then reset the count to 1.
             EndDate = source.EndDate;
             RepeatCountTotalRange = source.RepeatCountTotalRange;

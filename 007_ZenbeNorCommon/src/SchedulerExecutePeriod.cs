@@ -42,23 +42,23 @@ namespace ZenbeNor.Common
                 lock (_syncObject)
                 {
                     if (value == _executePeriod) return;
-                    // FileName survives only in OnDemand mode; every other mode clears it.
-                    if (value != ExecutePeriod.OnDemand) _fileName = string.Empty;
+                    // FileName survives only in OnExecuteFile mode; every other mode clears it.
+                    if (value != ExecutePeriod.OnExecuteFile) _fileName = string.Empty;
                     switch (value)
                     {
-                        case ExecutePeriod.NULL:
-                        case ExecutePeriod.OneTime:
-                        case ExecutePeriod.EveryDay:
-                        case ExecutePeriod.OnDemand:
+                        case ExecutePeriod.NotSpecified:
+                        case ExecutePeriod.OneTimeOnly:
+                        case ExecutePeriod.Daily:
+                        case ExecutePeriod.OnExecuteFile:
                             // Each mode keeps only the day list it uses: weekly keeps weekdays,
                             // monthly keeps month days, and the rest keep neither.
                             _daysOfWeek.Clear();
                             _daysOfMonth.Clear();
                             break;
-                        case ExecutePeriod.EveryWeek:
+                        case ExecutePeriod.Weekly:
                             _daysOfMonth.Clear();
                             break;
-                        case ExecutePeriod.EveryMonth:
+                        case ExecutePeriod.Monthly:
                             _daysOfWeek.Clear();
                             break;
                     }
@@ -306,7 +306,7 @@ namespace ZenbeNor.Common
             var changed = false;
             switch (ExecutePeriod)
             {
-                case ExecutePeriod.EveryWeek:
+                case ExecutePeriod.Weekly:
                     // With an empty weekday list, the loop gives up after seven steps and returns
                     // a date a week later.
                     for (var i = 0; i < 7; i++)
@@ -317,7 +317,7 @@ namespace ZenbeNor.Common
                     }
 
                     break;
-                case ExecutePeriod.EveryMonth:
+                case ExecutePeriod.Monthly:
                     // The 62-day bound lets day 31 be found even across a short month; with an
                     // empty list it stops after 62 days.
                     for (var i = 0; i < 31 + 31; i++)
@@ -328,11 +328,11 @@ namespace ZenbeNor.Common
                     }
 
                     break;
-                case ExecutePeriod.OneTime:
-                case ExecutePeriod.EveryDay:
-                case ExecutePeriod.OnDemand:
+                case ExecutePeriod.OneTimeOnly:
+                case ExecutePeriod.Daily:
+                case ExecutePeriod.OnExecuteFile:
                     break;
-                case ExecutePeriod.NULL:
+                case ExecutePeriod.NotSpecified:
                 default:
                     throw new InvalidEnumArgumentException();
             }

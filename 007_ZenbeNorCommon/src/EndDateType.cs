@@ -1,0 +1,9 @@
+namespace ZenbeNor.Common
+{
+    public enum EndDateType
+    {
+        NoEndDate,
+        RepeatCountTotal,
+        FixedDateTime
+    }
+}

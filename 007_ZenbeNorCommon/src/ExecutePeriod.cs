@@ -1,0 +1,12 @@
+namespace ZenbeNor.Common
+{
+    public enum ExecutePeriod
+    {
+        NotSpecified,
+        OneTimeOnly,
+        Daily,
+        Weekly,
+        Monthly,
+        OnExecuteFile
+    }
+}

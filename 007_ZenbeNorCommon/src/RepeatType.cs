@@ -1,0 +1,10 @@
+namespace ZenbeNor.Common
+{
+    public enum RepeatType
+    {
+        NoRepeat,
+        RepeatMinDeltaFromCreationToTime,
+        RepeatMinIntervalFromStartToTime,
+        RepeatCountDayCreationToTime
+    }
+}

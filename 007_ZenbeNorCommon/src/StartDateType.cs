@@ -1,0 +1,8 @@
+namespace ZenbeNor.Common
+{
+    public enum StartDateType
+    {
+        Now,
+        FixedDateTime
+    }
+}
