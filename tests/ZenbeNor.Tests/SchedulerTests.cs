@@ -54,13 +54,17 @@ namespace ZenbeNor.Tests
             settings.SchedulerHelpProp.TaskName = "once";
             scheduler.AddSettings(settings);
             EventArgsSchedule raised = null;
-            var done = new ManualResetEventSlim();
-            scheduler.EventHandlerSchedule += (o, e) => { raised = e; done.Set(); };
+            var awaitingResult = new ManualResetEventSlim();
+            scheduler.EventHandlerSchedule += (o, e) => raised = e;
+            scheduler.EventHandlerNextScheduleTimeChanged += (o, e) =>
+            {
+                if (raised != null && e.NextScheduleTime == null) awaitingResult.Set();
+            };
 
             scheduler.Start();
             try
             {
-                Assert.True(done.Wait(5000));
+                Assert.True(awaitingResult.Wait(5000));
             }
             finally
             {
