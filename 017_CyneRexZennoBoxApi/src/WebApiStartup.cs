@@ -13,7 +13,7 @@ using CyneRex.ZennoBox.Api.Helpers;
 
 namespace CyneRex.ZennoBox.Api;
 
-public class WebApiStartup
+public partial class WebApiStartup
 {
     /// <summary>
     /// Finds the XML doc file named after this assembly, looking first in the base directory and

@@ -10,13 +10,9 @@ namespace CyneRex.ZennoBox.Api.Dto;
 /// </summary>
 public class TaskCategoryDto
 {
-    /// <summary>
-    /// The parameter name begins with a non-Latin letter that looks like "c", so named arguments
-    /// must use that exact spelling.
-    /// </summary>
-    public TaskCategoryDto(Guid сategoryId, string name, int count, TaskCategoryKind kind, TaskCategoryDto[] childs)
+    public TaskCategoryDto(Guid categoryId, string name, int count, TaskCategoryKind kind, TaskCategoryDto[] childs)
     {
-        CategoryId = сategoryId;
+        CategoryId = categoryId;
         Name       = name;
         Count      = count;
         Kind       = kind;

@@ -1,0 +1,10 @@
+namespace CyneRex.ZennoBox.Api.Enums;
+
+/// <summary>
+/// Direction of a sorting.
+/// </summary>
+public enum SortingOrder
+{
+    Ascending,
+    Descending
+}
