@@ -10,6 +10,7 @@ using System.Runtime.InteropServices;
 [assembly: AssemblyTrademark("")]
 [assembly: AssemblyCulture("")]
 [assembly: ComVisible(false)]
+[assembly: InternalsVisibleTo("Installer.Core.Tests")]
 [assembly: Guid("c5d8205b-816e-436c-8e5f-13ab76255ca6")]
 [assembly: AssemblyVersion("2.1.4.0")]
 [assembly: AssemblyFileVersion("2.1.4.0")]

@@ -10,10 +10,10 @@ namespace InstHostWpf.Forms
         public ExitConfirm()
         {
             InitializeComponent();
-            Question.Text = Resources.QuestionExitConfirm;
-            YesButton.Content = Resources.Yes;
-            NoButton.Content = Resources.No;
-            Title = Resources.ExitConfirm;
+            Question.Text = InstallerNew.Resources.Resources.QuestionExitConfirm;
+            YesButton.Content = InstallerNew.Resources.Resources.Yes;
+            NoButton.Content = InstallerNew.Resources.Resources.No;
+            Title = InstallerNew.Resources.Resources.ExitConfirm;
         }
 
         /// <summary>
@@ -24,7 +24,7 @@ namespace InstHostWpf.Forms
         {
             if (isUninstallMod == true)
             {
-                Question.Text = Resources.QuestionUninstallConfirm;
+                Question.Text = InstallerNew.Resources.Resources.QuestionUninstallConfirm;
             }
         }
 

@@ -27,9 +27,9 @@ namespace InstHostWpf.Forms
         public ExternalAssembliesPage()
         {
             InitializeComponent();
-            title.Text = Resources.ExternalAssembliesTitle;
-            continueButton.Content = Resources.Next;
-            messageLabel.Text = Resources.ExternalAssembliesMessage;
+            title.Text = InstallerNew.Resources.Resources.ExternalAssembliesTitle;
+            continueButton.Content = InstallerNew.Resources.Resources.Next;
+            messageLabel.Text = InstallerNew.Resources.Resources.ExternalAssembliesMessage;
         }
 
         public ExternalAssembliesPage(PageControl control)
@@ -171,7 +171,7 @@ namespace InstHostWpf.Forms
             {
                 if (e.AddedItems[i] is ListItemsContainer item)
                 {
-                    item.SetColor(Brushes.White);
+                    item.SetColor(Brushes.White, true);
                 }
             }
 
@@ -179,7 +179,7 @@ namespace InstHostWpf.Forms
             {
                 if (e.RemovedItems[i] is ListItemsContainer item)
                 {
-                    item.SetColor(Brushes.Black, hover: false);
+                    item.SetColor(Brushes.Black, false);
                 }
             }
         }

@@ -12,7 +12,7 @@ namespace InstHostWpf.Forms
             InitializeComponent();
             // Only the heading text is set here; the product name label is filled by whoever hosts
             // this control.
-            InstallLabel.Content = Resources.InstallOrUpdate;
+            InstallLabel.Content = InstallerNew.Resources.Resources.InstallOrUpdate;
         }
     }
 }

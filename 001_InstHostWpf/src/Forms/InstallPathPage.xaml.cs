@@ -26,10 +26,10 @@ namespace InstHostWpf.Forms
         public InstallPathPage()
         {
             InitializeComponent();
-            title.Text = Resources.InstallPathTitle;
-            messageLabel.Text = Resources.InstallPath2;
-            ChooseButton.Content = Resources.OpenFolder;
-            continueButton.Content = Resources.Next;
+            title.Text = InstallerNew.Resources.Resources.InstallPathTitle;
+            messageLabel.Text = InstallerNew.Resources.Resources.InstallPath2;
+            ChooseButton.Content = InstallerNew.Resources.Resources.OpenFolder;
+            continueButton.Content = InstallerNew.Resources.Resources.Next;
         }
 
         public InstallPathPage(PageControl control)
@@ -86,10 +86,10 @@ namespace InstHostWpf.Forms
 
             // The external assemblies page is offered only for a fresh install of products whose
             // name contains one of these resource strings.
-            if ((nameProduct.Contains(Resources.ProductNameTcntDual)
-                 || nameProduct.Contains(Resources.ProductNameTcntSingle)
-                 || nameProduct.Contains(Resources.ProductNameTcntMultiuser)
-                 || nameProduct.Contains(Resources.ProductNameTcntNodelock))
+            if ((nameProduct.Contains(InstallerNew.Resources.Resources.ProductNameTcntDual)
+                 || nameProduct.Contains(InstallerNew.Resources.Resources.ProductNameTcntSingle)
+                 || nameProduct.Contains(InstallerNew.Resources.Resources.ProductNameTcntMultiuser)
+                 || nameProduct.Contains(InstallerNew.Resources.Resources.ProductNameTcntNodelock))
                 && statusProduct == ProductInstructionStatusEnum.Install)
             {
                 if (NeedShowEaPage())
@@ -164,7 +164,7 @@ namespace InstHostWpf.Forms
             try
             {
                 FolderBrowserDialog folderDialog = new System.Windows.Forms.FolderBrowserDialog();
-                folderDialog.Description = Resources.SelectFolder;
+                folderDialog.Description = InstallerNew.Resources.Resources.SelectFolder;
 
                 // The Windows Forms dialog returns its own DialogResult type, hence the fully
                 // qualified comparison.
@@ -208,12 +208,12 @@ namespace InstHostWpf.Forms
                         continueButton.IsEnabled = true;
                         break;
                     case PathState.Incorrect:
-                        errorLabel.Content = Resources.IncorrectPath;
+                        errorLabel.Content = InstallerNew.Resources.Resources.IncorrectPath;
                         errorLabel.Visibility = Visibility.Visible;
                         continueButton.IsEnabled = false;
                         break;
                     case PathState.NotEnoughMemory:
-                        errorLabel.Content = Resources.NotEnoughMemory;
+                        errorLabel.Content = InstallerNew.Resources.Resources.NotEnoughMemory;
                         errorLabel.Visibility = Visibility.Visible;
                         continueButton.IsEnabled = false;
                         break;
@@ -242,7 +242,7 @@ namespace InstHostWpf.Forms
             errorLabel.Visibility = Visibility.Hidden;
             // Order matters: the text is set while the service is still null, so validation runs
             // only by the explicit call below, after the service is assigned.
-            PathLabel.Text = Resources.DefaultPathFromRegistry;
+            PathLabel.Text = InstallerNew.Resources.Resources.DefaultPathFromRegistry;
             service = PathValidationService.GetInstance();
             continueButton.IsEnabled = false;
             PathValidation();

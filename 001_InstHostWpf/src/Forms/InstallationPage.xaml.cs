@@ -43,9 +43,9 @@ namespace InstHostWpf.Forms
         {
             InitializeComponent();
 
-            messageLabel.Text = Resources.InstallationMessage;           
-            errorType = Resources.HeaderInstallationStr;
-            reverseType = Resources.InstallationProcessDisrupted;
+            messageLabel.Text = InstallerNew.Resources.Resources.InstallationMessage;           
+            errorType = InstallerNew.Resources.Resources.HeaderInstallationStr;
+            reverseType = InstallerNew.Resources.Resources.InstallationProcessDisrupted;
         }
 
         public InstallationPage(PageControl control)
@@ -124,11 +124,11 @@ namespace InstHostWpf.Forms
                 string Title;
                 if (uninstallMode)
                 {
-                    Title = Resources.UninstallationError;
+                    Title = InstallerNew.Resources.Resources.UninstallationError;
                 }
                 else
                 {
-                    Title = Resources.HeaderInstallationStr;
+                    Title = InstallerNew.Resources.Resources.HeaderInstallationStr;
                 }
                 // The error title follows the mode, while the page title uses the error type
                 // chosen in Prepare.
@@ -170,7 +170,7 @@ namespace InstHostWpf.Forms
             try
             {
                 var completeMessage = errorTitile + (string.IsNullOrEmpty(errorMessage) ? string.Empty : ": " + errorMessage);
-                Logger.Write(Resources.InstallationProcessDisrupted);
+                Logger.Write(InstallerNew.Resources.Resources.InstallationProcessDisrupted);
                 // Rollback starts from the dispatcher on its own thread, so the UI stays
                 // responsive; the error text is kept for InstallProcessDone.
                 this.Dispatcher.BeginInvoke(new System.Action(delegate
@@ -181,7 +181,7 @@ namespace InstHostWpf.Forms
                     // Red bar while rolling back; ResetState restores the blue colour.
                     ProgressBar.Foreground = new SolidColorBrush(Color.FromArgb(255, 218, 71, 47));
                     var pd = product.ProductDescription;
-                    productInfoLabel.Text = string.Format(Resources.InstallationReverseButton,
+                    productInfoLabel.Text = string.Format(InstallerNew.Resources.Resources.InstallationReverseButton,
                         reverseType,
                         pd.Name, pd.Locale, pd.Version);
                     
@@ -193,7 +193,7 @@ namespace InstHostWpf.Forms
             }
             catch (Exception e)
             {
-                SendErrorMessage(Resources.InstallationError, e.Message, false, e);
+                SendErrorMessage(InstallerNew.Resources.Resources.InstallationError, e.Message, false, e);
             }
         }
 
@@ -210,11 +210,11 @@ namespace InstHostWpf.Forms
                 // error and is not repeatable.
                 if (this.IsAbortedByUser == false)
                 {
-                    SendErrorMessage(Resources.HeaderInstallationStr, lastErrorMessage, false);
+                    SendErrorMessage(InstallerNew.Resources.Resources.HeaderInstallationStr, lastErrorMessage, false);
                 }
                 else
                 {
-                    SendErrorMessage(Resources.HeaderInstallationStr, Resources.InstallWasCanceled, true);
+                    SendErrorMessage(InstallerNew.Resources.Resources.HeaderInstallationStr, InstallerNew.Resources.Resources.InstallWasCanceled, true);
                 }
 
                 // Reset before returning so a repeated run starts with no licenses and a zeroed
@@ -228,7 +228,7 @@ namespace InstHostWpf.Forms
             Logger.Write(loggerMessage, exception);
             control.ErrorPage(id, new ErrorPageInfo()
             {
-                Title = string.Format(Resources.ProductInstallationFailed, errorType, product.ProductDescription.Name),
+                Title = string.Format(InstallerNew.Resources.Resources.ProductInstallationFailed, errorType, product.ProductDescription.Name),
                 Message = errorMessage,
                 IsRepeatable = isRepeatable
             });
@@ -245,7 +245,7 @@ namespace InstHostWpf.Forms
             {
                 ProgressBar.Foreground = new SolidColorBrush(Color.FromArgb(255, 70, 140, 210));
                 ProgressBar.Value = 0;
-                this.productInfoLabel.Text = String.Format(Resources.InstallationPageDescription,
+                this.productInfoLabel.Text = String.Format(InstallerNew.Resources.Resources.InstallationPageDescription,
                     pd.Name, pd.Locale, pd.Version);
             }));
         }
@@ -281,7 +281,7 @@ namespace InstHostWpf.Forms
                 authorizationService.CurrentProduct = product;
                 var pd = product.ProductDescription;
 
-                productInfoLabel.Text = String.Format(Resources.InstallationPageDescription,
+                productInfoLabel.Text = String.Format(InstallerNew.Resources.Resources.InstallationPageDescription,
                     pd.Name, pd.Locale, pd.Version);
 
                 if (product.Status == ProductInstructionStatusEnum.Install)
@@ -296,10 +296,10 @@ namespace InstHostWpf.Forms
                 }
                 else if (product.Status == ProductInstructionStatusEnum.Uninstall)
                 {
-                    productInfoLabel.Text = string.Format(Resources.UninstallationPageDescription,
+                    productInfoLabel.Text = string.Format(InstallerNew.Resources.Resources.UninstallationPageDescription,
                         pd.Name, pd.Locale, pd.Version);
-                    errorType = Resources.HeaderUninstallationStr;
-                    reverseType = Resources.UninstallationProcessDisrupted;
+                    errorType = InstallerNew.Resources.Resources.HeaderUninstallationStr;
+                    reverseType = InstallerNew.Resources.Resources.UninstallationProcessDisrupted;
                     uninstallMode = true;
                 }
                 else if (product.Status == ProductInstructionStatusEnum.Update && !string.IsNullOrEmpty(SilentInstallerService.InputInstallPath))

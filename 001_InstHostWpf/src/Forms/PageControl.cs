@@ -6,7 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 
 using InstInterface;
-using InstGlobal.Queues;
+using Global.Queues;
 using InstHostWpf.Forms;
 
 using InstHostWpf.Services;

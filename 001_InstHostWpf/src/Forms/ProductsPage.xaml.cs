@@ -154,7 +154,7 @@ namespace InstHostWpf.Forms
 
                 if (item != null)
                 {
-                    item.SetColor(Brushes.Black);
+                    item.SetColor(Brushes.Black, false);
                 }
             }
         }

@@ -8,6 +8,7 @@ using StringResources;
 using InstGlobal.UserAuth;
 using InstHost;
 using InstInterface;
+using InstResources;
 using Microsoft.Win32;
 using SupportLib;
 

@@ -36,7 +36,7 @@ namespace InstHostWpf.Services
         public Action Defined;
 
         [DllImport("advapi32.dll", EntryPoint = "InitiateSystemShutdownEx")]
-        static extern int InitiateSystemShutdown(string lpMachineName, string lpMessage, int dwTimeout, bool bForceAppsClosed, bool bRebootAfterShutdown);
+        static extern int InitiateSystemShutdown(string lpMachineName, string lpMessage, int dwTimeout, bool bForceAppsClosed, bool bRebootAfterShutdown, int dwReason);
 
         [DllImport("advapi32.dll", ExactSpelling = true, SetLastError = true)]
         internal static extern bool AdjustTokenPrivileges(System.IntPtr htok, bool disall, ref TokPriv1Luid newst, int len, System.IntPtr prev, System.IntPtr relen);
@@ -121,7 +121,7 @@ namespace InstHostWpf.Services
             {
                 NeedRebootToRegistry();
                 SetPriv();
-                InitiateSystemShutdown(null, null, 10, false, true);
+                InitiateSystemShutdown(null, null, 10, false, true, 0);
                 Application.Exit();
             }
         }

@@ -1,0 +1,8 @@
+namespace InstHostWpf
+{
+    public enum SilentInstallationType
+    {
+        InstallStandAlone,
+        UpdateByVersion
+    }
+}

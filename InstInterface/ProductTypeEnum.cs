@@ -1,0 +1,7 @@
+namespace InstInterface
+{
+    public enum ProductTypeEnum
+    {
+        TEST
+    }
+}

@@ -1,0 +1,8 @@
+namespace InstInterface
+{
+    public enum ShortcutDestinationEnum
+    {
+        Desktop,
+        StartMenu
+    }
+}
