@@ -278,7 +278,7 @@ namespace CommonTypes
         {
             XmlNode node = doc.SelectSingleNode(xpath);
             if (node != null)
-                return node.InnerXml;
+                return node.InnerText;
             else
                 throw new InvalidDataException(string.Format("{0} is null", xpath));
         }

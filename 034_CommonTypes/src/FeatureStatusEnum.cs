@@ -1,0 +1,12 @@
+namespace CommonTypes
+{
+    /// <summary>
+    /// Результат проверки свойства прокси.
+    /// </summary>
+    public enum FeatureStatusEnum
+    {
+        Unknown,
+        Supported,
+        NotSupported
+    }
+}

@@ -1,0 +1,9 @@
+namespace CommonTypes
+{
+    /// <summary>
+    /// Настройки ресурса со списками прокси.
+    /// </summary>
+    public class ResourceSettings
+    {
+    }
+}
