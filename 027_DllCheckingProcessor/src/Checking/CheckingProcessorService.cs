@@ -301,7 +301,7 @@ namespace DllCheckingProcessor.Checking
             string scriptHttp = CpSettings().ScriptAddressList[_lastSuccessScriptIndex].HttpAddress;
             string scriptHttps = CpSettings().ScriptAddressList[_lastSuccessScriptIndex].HttpsAddress;
 
-            if (CheckPair(scriptHttp, scriptHttps).WorkState == CheckingProcessorState.WorkStateEnum.Ok)
+            if (CheckPair(scriptHttp, scriptHttps).WorkState == CheckingProcessorState.WorkStateEnum.Ready)
             {
                 _isFirstGetState = false;
                 return CpState();
@@ -314,7 +314,7 @@ namespace DllCheckingProcessor.Checking
                 _lastSuccessScriptIndex = 0;
                 scriptHttp = CpSettings().ScriptAddressList[_lastSuccessScriptIndex].HttpAddress;
                 scriptHttps = CpSettings().ScriptAddressList[_lastSuccessScriptIndex].HttpsAddress;
-                if (CheckPair(scriptHttp, scriptHttps).WorkState == CheckingProcessorState.WorkStateEnum.Ok)
+                if (CheckPair(scriptHttp, scriptHttps).WorkState == CheckingProcessorState.WorkStateEnum.Ready)
                 {
                     return CpState();
                 }
@@ -340,7 +340,7 @@ namespace DllCheckingProcessor.Checking
                 scriptHttp = CpSettings().ScriptAddressList[counter].HttpAddress;
                 scriptHttps = CpSettings().ScriptAddressList[counter].HttpsAddress;
 
-                if (CheckPair(scriptHttp, scriptHttps).WorkState == CheckingProcessorState.WorkStateEnum.Ok)
+                if (CheckPair(scriptHttp, scriptHttps).WorkState == CheckingProcessorState.WorkStateEnum.Ready)
                 {
                     _lastSuccessScriptIndex = counter;
                     return CpState();
@@ -385,7 +385,7 @@ namespace DllCheckingProcessor.Checking
 
             CpState().CurrentScriptAddressHttp = scriptHttp;
             CpState().CurrentScriptAddressHttps = scriptHttps;
-            CpState().WorkState = CheckingProcessorState.WorkStateEnum.Ok;
+            CpState().WorkState = CheckingProcessorState.WorkStateEnum.Ready;
             return CpState();
         }
 

@@ -25,7 +25,7 @@ namespace DllCheckingProcessor.Checking
             SecondRequest = false;
             Alive = false;
             KnowType = false;
-            CurlType = CyneRex.InterfacesLibrary.Enums.Http.ProxyProtocolV4.Http;
+            CurlType = CyneRex.InterfacesLibrary.Enums.Http.ProxyProtocolV4.HTTP;
 
             Post = PropState.DontKnow;
             Https = PropState.DontKnow;
@@ -305,26 +305,26 @@ namespace DllCheckingProcessor.Checking
 
                 FirstRequest = true;
                 Newbie = false;
-                if (Data.Settings.TypeOfProxy == ProxySettings.ProxyType.Unspecified || (int)Data.Settings.TypeOfProxy == -1)
+                if (Data.Settings.TypeOfProxy == ProxySettings.ProxyType.Auto || (int)Data.Settings.TypeOfProxy == -1)
                 {
-                    Data.ProxyType = CurlType = CyneRex.InterfacesLibrary.Enums.Http.ProxyProtocolV4.Http;
+                    Data.ProxyType = CurlType = CyneRex.InterfacesLibrary.Enums.Http.ProxyProtocolV4.HTTP;
                     Curl.ProxyType = 0;
                     KnowType = false;
                     return;
                 }
                 else if (Data.Settings.TypeOfProxy == ProxySettings.ProxyType.HTTP)
                 {
-                    Data.ProxyType = CurlType = CyneRex.InterfacesLibrary.Enums.Http.ProxyProtocolV4.Http;
+                    Data.ProxyType = CurlType = CyneRex.InterfacesLibrary.Enums.Http.ProxyProtocolV4.HTTP;
                     Curl.ProxyType = 0;
                 }
-                if (Data.Settings.TypeOfProxy == ProxySettings.ProxyType.Socks4)
+                if (Data.Settings.TypeOfProxy == ProxySettings.ProxyType.SOCKS4)
                 {
-                    Data.ProxyType = CurlType = CyneRex.InterfacesLibrary.Enums.Http.ProxyProtocolV4.Socks4;
+                    Data.ProxyType = CurlType = CyneRex.InterfacesLibrary.Enums.Http.ProxyProtocolV4.SOCKS4;
                     Curl.ProxyType = 4;
                 }
-                if (Data.Settings.TypeOfProxy == ProxySettings.ProxyType.Socks5)
+                if (Data.Settings.TypeOfProxy == ProxySettings.ProxyType.SOCKS5)
                 {
-                    Data.ProxyType = CurlType = CyneRex.InterfacesLibrary.Enums.Http.ProxyProtocolV4.Socks5;
+                    Data.ProxyType = CurlType = CyneRex.InterfacesLibrary.Enums.Http.ProxyProtocolV4.SOCKS5;
                     Curl.ProxyType = 5;
                 }
                 KnowType = true;
@@ -335,17 +335,17 @@ namespace DllCheckingProcessor.Checking
                 {
                     if (curlOldType == 0)
                     {
-                        Data.ProxyType = CurlType = CyneRex.InterfacesLibrary.Enums.Http.ProxyProtocolV4.Http;
+                        Data.ProxyType = CurlType = CyneRex.InterfacesLibrary.Enums.Http.ProxyProtocolV4.HTTP;
                         Curl.ProxyType = 0;
                     }
                     if (curlOldType == 4)
                     {
-                        Data.ProxyType = CurlType = CyneRex.InterfacesLibrary.Enums.Http.ProxyProtocolV4.Socks4;
+                        Data.ProxyType = CurlType = CyneRex.InterfacesLibrary.Enums.Http.ProxyProtocolV4.SOCKS4;
                         Curl.ProxyType = 4;
                     }
                     if (curlOldType == 5)
                     {
-                        Data.ProxyType = CurlType = CyneRex.InterfacesLibrary.Enums.Http.ProxyProtocolV4.Socks5;
+                        Data.ProxyType = CurlType = CyneRex.InterfacesLibrary.Enums.Http.ProxyProtocolV4.SOCKS5;
                         Curl.ProxyType = 5;
                     }
                     KnowType = true;
@@ -357,12 +357,12 @@ namespace DllCheckingProcessor.Checking
                     FirstRequest = true;
                     if (curlOldType == 0)
                     {
-                        Data.ProxyType = CurlType = CyneRex.InterfacesLibrary.Enums.Http.ProxyProtocolV4.Socks4;
+                        Data.ProxyType = CurlType = CyneRex.InterfacesLibrary.Enums.Http.ProxyProtocolV4.SOCKS4;
                         Curl.ProxyType = 4;
                     }
                     else if (curlOldType == 4)
                     {
-                        Data.ProxyType = CurlType = CyneRex.InterfacesLibrary.Enums.Http.ProxyProtocolV4.Socks5;
+                        Data.ProxyType = CurlType = CyneRex.InterfacesLibrary.Enums.Http.ProxyProtocolV4.SOCKS5;
                         Curl.ProxyType = 5;
                     }
                     else if (curlOldType == 5)
@@ -503,7 +503,7 @@ namespace DllCheckingProcessor.Checking
             {
                 if (Data.Settings.CheckPost == CheckState.Checked)
                 {
-                    if (CurlType == CyneRex.InterfacesLibrary.Enums.Http.ProxyProtocolV4.Http)
+                    if (CurlType == CyneRex.InterfacesLibrary.Enums.Http.ProxyProtocolV4.HTTP)
                     {
                         if (Https == PropState.True)
                         {
@@ -517,11 +517,11 @@ namespace DllCheckingProcessor.Checking
                         }
                         // A result recorded by Analize on the previous step is promoted here,
                         // after Init has already queued the request again.
-                        if (Data.PostSupport == FeatureStatusEnum.Yes)
+                        if (Data.PostSupport == FeatureStatusEnum.Supported)
                         {
                             Post = PropState.True;
                         }
-                        if (Data.PostSupport == FeatureStatusEnum.No)
+                        if (Data.PostSupport == FeatureStatusEnum.NotSupported)
                         {
                             Post = PropState.False;
                         }
@@ -529,18 +529,18 @@ namespace DllCheckingProcessor.Checking
                     else
                     {
                         if (Data.Settings.CheckHTTPS == CheckState.Checked)
-                            Data.HttpsSupport = FeatureStatusEnum.Yes;
+                            Data.HttpsSupport = FeatureStatusEnum.Supported;
                         else
                             Data.HttpsSupport = FeatureStatusEnum.Unknown;
 
                         Init(true, true);
                         _state = StateType.HttpsPostInPost;
 
-                        if (Data.PostSupport == FeatureStatusEnum.Yes)
+                        if (Data.PostSupport == FeatureStatusEnum.Supported)
                         {
                             Post = PropState.True;
                         }
-                        if (Data.PostSupport == FeatureStatusEnum.No)
+                        if (Data.PostSupport == FeatureStatusEnum.NotSupported)
                         {
                             Post = PropState.False;
                         }
@@ -565,23 +565,23 @@ namespace DllCheckingProcessor.Checking
             {
                 if (Data.Settings.CheckHTTPS == CheckState.Checked)
                 {
-                    if (CurlType == CyneRex.InterfacesLibrary.Enums.Http.ProxyProtocolV4.Http)
+                    if (CurlType == CyneRex.InterfacesLibrary.Enums.Http.ProxyProtocolV4.HTTP)
                     {
                         Init(false, true);
                         _state = StateType.HttpsNopost;
 
-                        if (Data.HttpsSupport == FeatureStatusEnum.Yes)
+                        if (Data.HttpsSupport == FeatureStatusEnum.Supported)
                         {
                             Https = PropState.True;
                         }
-                        if (Data.HttpsSupport == FeatureStatusEnum.No)
+                        if (Data.HttpsSupport == FeatureStatusEnum.NotSupported)
                         {
                             Https = PropState.False;
                         }
                     }
                     else
                     {
-                        Data.HttpsSupport = FeatureStatusEnum.Yes;
+                        Data.HttpsSupport = FeatureStatusEnum.Supported;
                         Https = PropState.True;
                     }
                 }
@@ -623,11 +623,11 @@ namespace DllCheckingProcessor.Checking
                 {
                     Init(false, false, false, true);
                     _state = StateType.Ban;
-                    if (Data.Ban == FeatureStatusEnum.Yes)
+                    if (Data.Ban == FeatureStatusEnum.Supported)
                     {
                         Ban = PropState.True;
                     }
-                    if (Data.Ban == FeatureStatusEnum.No)
+                    if (Data.Ban == FeatureStatusEnum.NotSupported)
                     {
                         Ban = PropState.False;
                     }
@@ -655,11 +655,11 @@ namespace DllCheckingProcessor.Checking
                         Data.WhiteList = FeatureStatusEnum.Unknown;
                     }
 
-                    if (Data.WhiteList == FeatureStatusEnum.Yes)
+                    if (Data.WhiteList == FeatureStatusEnum.Supported)
                     {
                         Spam = PropState.True;
                     }
-                    if (Data.WhiteList == FeatureStatusEnum.No)
+                    if (Data.WhiteList == FeatureStatusEnum.NotSupported)
                     {
                         Spam = PropState.False;
                     }
@@ -745,16 +745,16 @@ namespace DllCheckingProcessor.Checking
             {
                 if (_state == StateType.NohttpsPostInPost)
                 {
-                    Data.PostSupport = FeatureStatusEnum.Yes;
+                    Data.PostSupport = FeatureStatusEnum.Supported;
                 }
                 if (_state == StateType.HttpsPostInPost)
                 {
-                    Data.PostSupport = FeatureStatusEnum.Yes;
-                    Data.HttpsSupport = FeatureStatusEnum.Yes;
+                    Data.PostSupport = FeatureStatusEnum.Supported;
+                    Data.HttpsSupport = FeatureStatusEnum.Supported;
                 }
                 if (_state == StateType.HttpsNopost || _state == StateType.HttpDeadHttpsNopost)
                 {
-                    Data.HttpsSupport = FeatureStatusEnum.Yes;
+                    Data.HttpsSupport = FeatureStatusEnum.Supported;
                 }
                 if (_state == StateType.Speed)
                 {
@@ -769,15 +769,15 @@ namespace DllCheckingProcessor.Checking
                 }
                 if (_state == StateType.Ban)
                 {
-                    Data.Ban = FeatureStatusEnum.Yes;
+                    Data.Ban = FeatureStatusEnum.Supported;
                 }
                 if (_state == StateType.PostHttpsInHttps)
                 {
-                    Data.HttpsSupport = FeatureStatusEnum.Yes;
+                    Data.HttpsSupport = FeatureStatusEnum.Supported;
                 }
                 if (_state == StateType.Spam)
                 {
-                    Data.WhiteList = FeatureStatusEnum.Yes;
+                    Data.WhiteList = FeatureStatusEnum.Supported;
                 }
                 return true;
             }
@@ -785,15 +785,15 @@ namespace DllCheckingProcessor.Checking
             {
                 if (_state == StateType.NohttpsPostInPost)
                 {
-                    Data.PostSupport = FeatureStatusEnum.No;
+                    Data.PostSupport = FeatureStatusEnum.NotSupported;
                 }
                 if (_state == StateType.HttpsPostInPost)
                 {
-                    Data.PostSupport = FeatureStatusEnum.No;
+                    Data.PostSupport = FeatureStatusEnum.NotSupported;
                 }
                 if (_state == StateType.HttpsNopost || _state == StateType.HttpDeadHttpsNopost)
                 {
-                    Data.HttpsSupport = FeatureStatusEnum.No;
+                    Data.HttpsSupport = FeatureStatusEnum.NotSupported;
                 }
                 if (_state == StateType.Speed)
                 {
@@ -803,15 +803,15 @@ namespace DllCheckingProcessor.Checking
                 }
                 if (_state == StateType.Ban)
                 {
-                    Data.Ban = FeatureStatusEnum.No;
+                    Data.Ban = FeatureStatusEnum.NotSupported;
                 }
                 if (_state == StateType.PostHttpsInHttps)
                 {
-                    Data.HttpsSupport = FeatureStatusEnum.No;
+                    Data.HttpsSupport = FeatureStatusEnum.NotSupported;
                 }
                 if (_state == StateType.Spam)
                 {
-                    Data.WhiteList = FeatureStatusEnum.No;
+                    Data.WhiteList = FeatureStatusEnum.NotSupported;
                 }
                 return false;
             }
@@ -846,13 +846,13 @@ namespace DllCheckingProcessor.Checking
                     string value = rule.Value.Replace("{-ProxyIp-}", Curl.ProxyAddress);
                     switch (rule.Type)
                     {
-                        case CheckRuleType.Есть:
+                        case CheckRuleType.Contains:
                             AdditionalRuleValue = data.Contains(value);
                             break;
-                        case CheckRuleType.Нет:
+                        case CheckRuleType.NotContains:
                             AdditionalRuleValue = !data.Contains(value);
                             break;
-                        case CheckRuleType.Регулярное_выражение:
+                        case CheckRuleType.Regex:
                             AdditionalRuleValue = Regex.IsMatch(data, value);
                             break;
                     }
@@ -876,10 +876,10 @@ namespace DllCheckingProcessor.Checking
                         Spam = PropState.False;
                         break;
                     case 0:
-                        Data.WhiteList = FeatureStatusEnum.Yes;
+                        Data.WhiteList = FeatureStatusEnum.Supported;
                         break;
                     case 1:
-                        Data.WhiteList = FeatureStatusEnum.No;
+                        Data.WhiteList = FeatureStatusEnum.NotSupported;
                         break;
                     default:
                         Data.WhiteList = FeatureStatusEnum.Unknown;
@@ -895,7 +895,7 @@ namespace DllCheckingProcessor.Checking
                     if (Curl.ReturnCode == 0)
                     {
                         ChangeAlive(false);
-                        Data.Ban = FeatureStatusEnum.No;
+                        Data.Ban = FeatureStatusEnum.NotSupported;
                     }
                     else if (Curl.ReturnCode == 200 && !String.IsNullOrWhiteSpace(Curl.Header))
                     {
@@ -909,37 +909,37 @@ namespace DllCheckingProcessor.Checking
                                 if (Curl.ResultString.ToLowerInvariant().Replace(" ", "").Contains("/images/google_favicon") || 
                                     Curl.Header.ToLowerInvariant().Replace(" ","").Contains("domain=.google.com"))
                                 {
-                                    Data.Ban = FeatureStatusEnum.Yes;
+                                    Data.Ban = FeatureStatusEnum.Supported;
                                     ChangeAlive(true);
                                 }
                                 else
                                 {
-                                    Data.Ban = FeatureStatusEnum.No;
+                                    Data.Ban = FeatureStatusEnum.NotSupported;
                                     ChangeAlive(false);
                                 }
                             }
                             else
                             {
-                                Data.Ban = FeatureStatusEnum.No;
+                                Data.Ban = FeatureStatusEnum.NotSupported;
                                 ChangeAlive(false);
                             }
                         }
                         else
                         {
-                            Data.Ban = FeatureStatusEnum.No;
+                            Data.Ban = FeatureStatusEnum.NotSupported;
                             ChangeAlive(false);
                         }
 
                     }
                     else if (Curl.ReturnCode == 503 && !string.IsNullOrEmpty(Curl.ResultString) && Curl.ResultString.Length < 5000 && Curl.ResultString.ToLowerInvariant().Replace(" ", "").Contains("id=\"captcha\""))
                     {
-                        Data.Ban = FeatureStatusEnum.Yes;
+                        Data.Ban = FeatureStatusEnum.Supported;
                         Data.IsGoogleSentCaptcha = true;
                         ChangeAlive(true);
                     }
                     else
                     {
-                        Data.Ban = FeatureStatusEnum.No;
+                        Data.Ban = FeatureStatusEnum.NotSupported;
                         if (!String.IsNullOrWhiteSpace(Curl.Header))
                         {
                             // Spaces are stripped before matching, so a redirect to the sorry page
@@ -1024,15 +1024,15 @@ namespace DllCheckingProcessor.Checking
                             string resolvedAdress = (!string.IsNullOrEmpty(Data.Url)) ? ResolveIp(Data.Url).Trim() : Data.Ip.ToString().Trim();
                             if (string.IsNullOrEmpty(resolvedAdress))
                             {
-                                Data.IsSuspect = FeatureStatusEnum.No;
+                                Data.IsSuspect = FeatureStatusEnum.NotSupported;
                             }
                             else
                             {
-                                Data.IsSuspect = FeatureStatusEnum.Yes;
+                                Data.IsSuspect = FeatureStatusEnum.Supported;
                                 for (int i = 0; i < listIP.Count; i++)
                                 {
                                     if (resolvedAdress == listIP[i].ToString().Trim())
-                                        Data.IsSuspect = FeatureStatusEnum.No;
+                                        Data.IsSuspect = FeatureStatusEnum.NotSupported;
                                 }
                             }
 
@@ -1050,13 +1050,13 @@ namespace DllCheckingProcessor.Checking
                             // leaks the client address.
                             if (Data.Settings.CheckAnonimouse == CheckState.Checked)
                             {
-                                Data.Anonymous = FeatureStatusEnum.Yes;
+                                Data.Anonymous = FeatureStatusEnum.Supported;
                                 for (int i = 0; i < CpState.HostIPs.Count; i++)
                                 {
                                     for (int j = 0; j < listIP.Count; j++)
                                     {
                                         if (CpState.HostIPs[i].ToString().Trim() == listIP[j].ToString().Trim())
-                                            Data.Anonymous = FeatureStatusEnum.No;
+                                            Data.Anonymous = FeatureStatusEnum.NotSupported;
                                     }
                                 }
                             }
@@ -1069,11 +1069,11 @@ namespace DllCheckingProcessor.Checking
                             {
                                 if (Curl.ResultString.Contains(REFERERSTRING))
                                 {
-                                    Data.RefererSupport = FeatureStatusEnum.Yes;
+                                    Data.RefererSupport = FeatureStatusEnum.Supported;
                                 }
                                 else
                                 {
-                                    Data.RefererSupport = FeatureStatusEnum.No;
+                                    Data.RefererSupport = FeatureStatusEnum.NotSupported;
                                 }
                             }
                             else
@@ -1085,11 +1085,11 @@ namespace DllCheckingProcessor.Checking
                             {
                                 if (Curl.ResultString.Contains(COOKIEVALUE))
                                 {
-                                    Data.CookieSupport = FeatureStatusEnum.Yes;
+                                    Data.CookieSupport = FeatureStatusEnum.Supported;
                                 }
                                 else
                                 {
-                                    Data.CookieSupport = FeatureStatusEnum.No;
+                                    Data.CookieSupport = FeatureStatusEnum.NotSupported;
                                 }
                             }
                             else
@@ -1102,13 +1102,13 @@ namespace DllCheckingProcessor.Checking
                                 // Elite requires no HTTP_VIA header and a positive anonymity
                                 // result, so with anonymity unchecked (Unknown) elite is always
                                 // No.
-                                if (!Curl.ResultString.Contains("HTTP_VIA") && Data.Anonymous == FeatureStatusEnum.Yes)
+                                if (!Curl.ResultString.Contains("HTTP_VIA") && Data.Anonymous == FeatureStatusEnum.Supported)
                                 {
-                                    Data.Elite = FeatureStatusEnum.Yes;
+                                    Data.Elite = FeatureStatusEnum.Supported;
                                 }
                                 else
                                 {
-                                    Data.Elite = FeatureStatusEnum.No;
+                                    Data.Elite = FeatureStatusEnum.NotSupported;
                                 }
                             }
                             else
@@ -1146,12 +1146,12 @@ namespace DllCheckingProcessor.Checking
                                     }
                                 }
 
-                                if (Data.Anonymous == FeatureStatusEnum.Yes && !isAnonim)
+                                if (Data.Anonymous == FeatureStatusEnum.Supported && !isAnonim)
                                 {
-                                    Data.Anonymous = FeatureStatusEnum.No;
+                                    Data.Anonymous = FeatureStatusEnum.NotSupported;
 
-                                    if (Data.Elite == FeatureStatusEnum.Yes)
-                                        Data.Elite = FeatureStatusEnum.No;
+                                    if (Data.Elite == FeatureStatusEnum.Supported)
+                                        Data.Elite = FeatureStatusEnum.NotSupported;
                                 }
 
                             }
@@ -1167,9 +1167,9 @@ namespace DllCheckingProcessor.Checking
                             {
                                 bool isReferer = Curl.ResultString.Contains(REFERERSTRING) ? true : false;
 
-                                if (Data.RefererSupport == FeatureStatusEnum.Yes && !isReferer)
+                                if (Data.RefererSupport == FeatureStatusEnum.Supported && !isReferer)
                                 {
-                                    Data.RefererSupport = FeatureStatusEnum.No;
+                                    Data.RefererSupport = FeatureStatusEnum.NotSupported;
                                 }
                             }
                             else
@@ -1182,9 +1182,9 @@ namespace DllCheckingProcessor.Checking
                             {
                                 bool isCookie = Curl.ResultString.Contains(COOKIEVALUE) ? true : false;
 
-                                if (Data.CookieSupport == FeatureStatusEnum.Yes && !isCookie)
+                                if (Data.CookieSupport == FeatureStatusEnum.Supported && !isCookie)
                                 {
-                                    Data.CookieSupport = FeatureStatusEnum.No;
+                                    Data.CookieSupport = FeatureStatusEnum.NotSupported;
                                 }
                             }
                             else
