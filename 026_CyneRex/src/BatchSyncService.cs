@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 
-internal sealed class BatchSyncService : IHostedService, IDisposable
+internal sealed partial class BatchSyncService : IHostedService, IDisposable
 {
     private readonly EventBuffer _eventBuffer;
     private readonly TokenApiClient _apiClient;

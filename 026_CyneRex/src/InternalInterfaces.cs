@@ -52,7 +52,7 @@ internal interface IEndpointResolver
     /// <summary>
     /// Maps a configuration entry to a URI for the token client.
     /// </summary>
-    Uri Get(ConfigEntry entry);
+    Uri Resolve(ConfigEntry entry);
 }
 
 internal interface IPrincipalMapper

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-internal sealed class LogEntry : IAnalyticsEvent
+internal sealed partial class LogEntry : IAnalyticsEvent
 {
 	private readonly string _deviceId;
 	private readonly long _sessionId;

@@ -1,6 +1,7 @@
 using System;
 using Microsoft.Extensions.DependencyInjection;
 using CyneRex.OpenMetrics.Amplitude;
+using CyneRex.OpenMetrics.Metrics;
 
 namespace CyneRex.OpenMetrics.Amplitude
 {
@@ -15,6 +16,8 @@ namespace CyneRex.OpenMetrics.Amplitude
 			// queue.
 			services.AddSingleton<EventBuffer>();
 			services.AddSingleton<IAmplitudeProducer, AmplitudeMessageSender>();
+			services.AddMetricsStaticInfo();
+			services.AddSingleton<IAmplitudeStaticInfo, AmplitudeStaticInfo>();
 
 			services.AddHttpClient<TokenApiClient>().ConfigureHttpClient(client => {
               client.BaseAddress = apiUri;

@@ -1,0 +1,8 @@
+internal enum ErrorCode
+{
+    Unexpected,
+    InvalidArgument,
+    NotFound,
+    NoPermission,
+    NotAuthenticated,
+}

@@ -1,0 +1,4 @@
+internal sealed partial class OptionalFlag {
+  public OptionalFlag() {
+  }
+}

@@ -1,0 +1,5 @@
+internal enum OrderDirection
+{
+    Ascending,
+    Descending,
+}

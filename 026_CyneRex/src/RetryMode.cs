@@ -1,0 +1,5 @@
+internal enum RetryMode
+{
+    Fixed,
+    Exponential,
+}
