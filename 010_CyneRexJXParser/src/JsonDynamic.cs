@@ -1,5 +1,5 @@
-using Global.CyneRex.Json;
-using Global.CyneRex.Json.Linq;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -273,7 +273,7 @@ namespace CyneRex.JXParser
 		public static string Beautify(string jsonInput)
 		{
 			// Returns null when Parse returns null, and throws on reader errors.
-			return JsonDynamic.Parse(jsonInput, null)?._jsonResponse.ToString(Global.CyneRex.Json.Formatting.Indented, new JsonConverter[0]);
+			return JsonDynamic.Parse(jsonInput, null)?._jsonResponse.ToString(Newtonsoft.Json.Formatting.Indented, new JsonConverter[0]);
 		}
 	}
 }

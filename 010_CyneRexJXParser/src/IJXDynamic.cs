@@ -1,0 +1,6 @@
+namespace CyneRex.JXParser
+{
+	public interface IJXDynamic
+	{
+	}
+}
