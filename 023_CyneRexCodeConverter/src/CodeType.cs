@@ -1,0 +1,8 @@
+namespace CyneRex.CodeConverter
+    {
+    public enum CodeType
+        {
+        CSharp,
+        PHP
+        }
+    }

@@ -1,0 +1,7 @@
+namespace CyneRex.CodeConverter
+    {
+    public enum LastCommand
+        {
+        None
+        }
+    }
