@@ -91,7 +91,7 @@ namespace CyneRex.Macros
             catch (Exception)
             {
                 InternalError.PutError(
-                    InternalErrorStruct.ErrorType.Soft,
+                    InternalErrorStruct.ErrorType.Warning,
                     CyneRex_MacrosStringResources.некорректный_spintax_текст,
                     STR_ОШИБКА_ОТРЕЗАНИЯ_ОТКРЫВАЮЩЕЙСЯ_СКОБКИ);
                 return string.Empty;
@@ -109,7 +109,7 @@ namespace CyneRex.Macros
                 catch (Exception)
                 {
                     InternalError.PutError(
-                        InternalErrorStruct.ErrorType.Soft,
+                        InternalErrorStruct.ErrorType.Warning,
                         CyneRex_MacrosStringResources.некорректный_spintax_текст,
                         STR_ОШИБКА_ОТРЕЗАНИЯ_ЗАКРЫВАЮЩЕЙСЯ_СКОБКИ);
                     return string.Empty;

@@ -1,0 +1,30 @@
+using System;
+using System.IO;
+using Global.SpecialClass;
+
+namespace Global
+{
+    public static class Variables
+    {
+        /// <summary>
+        /// Папка программы, без завершающего разделителя.
+        /// </summary>
+        public static string StartupPath
+        {
+            get { return AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/'); }
+        }
+
+        /// <summary>
+        /// Общий генератор случайных чисел (затравки для локальных Random).
+        /// </summary>
+        public static readonly MyRandom MainRandom = new MyRandom();
+
+        /// <summary>
+        /// Полный путь к файлу: относительный путь берётся от папки программы.
+        /// </summary>
+        public static string FileLocation(string path)
+        {
+            return Path.IsPathRooted(path) ? path : Path.Combine(StartupPath, path);
+        }
+    }
+}
