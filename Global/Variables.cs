@@ -7,6 +7,11 @@ namespace Global
     public static class Variables
     {
         /// <summary>
+        /// Interface language code, e.g. "EN" or "RU".
+        /// </summary>
+        public static string Locale { get; set; }
+
+        /// <summary>
         /// Папка программы, без завершающего разделителя.
         /// </summary>
         public static string StartupPath
