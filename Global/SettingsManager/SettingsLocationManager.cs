@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Global.SettingsManager.Enums;
 
 namespace Global.SettingsManager
 {
@@ -28,6 +29,14 @@ namespace Global.SettingsManager
         public void Init(string baseLocation)
         {
             BaseLocation = baseLocation;
+        }
+
+        /// <summary>
+        /// Папка настроек версии продукта: &lt;ApplicationData&gt;/CyneRex/&lt;продукт&gt;/&lt;major&gt;.
+        /// </summary>
+        public void Init(Products product, int majorVersion)
+        {
+            Init(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "CyneRex", product.ToString(), majorVersion.ToString()));
         }
     }
 }

@@ -81,7 +81,7 @@ namespace CyneRex.TasksRunner.Plugins
                     File.Copy(pluginFilepath, localPluginPath);
 
                 // Если ZennoPoster без PM, то плагин не добавится, показываем сообщение
-                if (Process.GetProcessesByName("ProjectMaker").FirstOrDefault() == null)
+                if (Process.GetProcessesByName("ProjectMakerZD").FirstOrDefault() == null)
                 {
                     // With no process of this name, copying the file counts as success and no
                     // channel is opened.
