@@ -6,6 +6,23 @@ namespace Global
 {
     public static class Variables
     {
+        public static bool IsZennoDroid;
+
+        /// <summary>
+        /// Расширение файла проекта, без точки.
+        /// </summary>
+        public static string FileExtension = "zdproj";
+
+        /// <summary>
+        /// Расширение файла проекта прежнего формата, без точки.
+        /// </summary>
+        public static string OldFileExtension = "zdxml";
+
+        /// <summary>
+        /// Расширение файла плагина, без точки.
+        /// </summary>
+        public static string PluginFileExtension = "zdplugin";
+
         /// <summary>
         /// Interface language code, e.g. "EN" or "RU".
         /// </summary>
