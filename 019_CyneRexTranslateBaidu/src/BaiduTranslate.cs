@@ -268,7 +268,7 @@ namespace CyneRex.TranslateBaidu
                             }
                             throw new Exception(CreateError(response));
                         }
-                        var answer = JsonHelper.GetParamFromDictionary(parsed[0], "trans_result") as object[];
+                        var answer = (JsonHelper.GetParamFromDictionary(parsed[0], "trans_result") as System.Collections.IList)?.Cast<object>().ToArray();
                         if (answer != null && answer.Length != 0)
                         {
                             var answers = new List<string>();
@@ -320,7 +320,7 @@ namespace CyneRex.TranslateBaidu
             if (IsError && !key.Equals(_key) && !IsSkipError() && !jumpKey)
             {
                 ErrorMessage = string.Format(Properties.CyneRex_TranslateBaiduStringResources
-                                                 .baidu_translate_нe_удалось_осущес, ErrorCode);
+                                                 .baidu_translate_нe_удалось_осущес, Environment.NewLine, ErrorCode);
             }
 
             return "";

@@ -22,9 +22,9 @@ namespace CyneRex.TranslateBaidu
             {
                 var ser = new JavaScriptSerializer();
                 var des = ser.Deserialize<dynamic>(input);
-                if (des is object[])
+                if (des is System.Collections.IList)
                 {
-                    var o = ser.Deserialize<dynamic>(input) as object[];
+                    var o = ser.Deserialize<dynamic>(input) as System.Collections.IList;
                     if (o != null)
                     {
                         parsed = o.OfType<Dictionary<string, object>>().ToArray();

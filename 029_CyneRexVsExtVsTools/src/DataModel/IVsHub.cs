@@ -1,0 +1,9 @@
+namespace CyneRex.VsExt.DataModel
+{
+	/// <summary>
+	/// Клиент хаба расширения Visual Studio.
+	/// </summary>
+	public interface IVsHub
+	{
+	}
+}

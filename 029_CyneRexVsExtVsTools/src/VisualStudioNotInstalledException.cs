@@ -1,0 +1,10 @@
+namespace CyneRex.VsExt.VsTools
+{
+	public class VisualStudioNotInstalledException : VisualStudioToolsException
+	{
+		public VisualStudioNotInstalledException(string message)
+			: base(message)
+		{
+		}
+	}
+}
