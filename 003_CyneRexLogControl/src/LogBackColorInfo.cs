@@ -41,7 +41,7 @@ namespace CyneRex.LogControl
                 GetElement(CyneRex_LogControlStringResources.стандартный, LogColor.Default),
                 GetElement(CyneRex_LogControlStringResources.серый, LogColor.Gray),
                 GetElement(CyneRex_LogControlStringResources.зеленый, LogColor.Green),
-                GetElement(CyneRex_LogControlStringResources.бирюзовый, LogColor.Teal),
+                GetElement(CyneRex_LogControlStringResources.бирюзовый, LogColor.Turquoise),
                 GetElement(CyneRex_LogControlStringResources.голубой, LogColor.LightBlue),
                 GetElement(CyneRex_LogControlStringResources.синий, LogColor.Blue),
                 GetElement(CyneRex_LogControlStringResources.фиолетовый, LogColor.Violet),

@@ -1,7 +1,4 @@
-using DevExpress.Utils.Layout;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.ViewInfo;
-using ThemeManager.Controllers;
 
 namespace ThemeManager.DiagramThemes
 {

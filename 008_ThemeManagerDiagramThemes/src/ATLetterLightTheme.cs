@@ -1,6 +1,3 @@
-using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.ViewInfo;
-using ThemeManager.Controllers;
 
 namespace ThemeManager.DiagramThemes
 {

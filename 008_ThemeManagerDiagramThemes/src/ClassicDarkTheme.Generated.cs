@@ -1,5 +1,4 @@
 using DevExpress.XtraEditors;
-using ThemeManager.Additional;
 using CyneRex.InterfacesLibrary;
 
 namespace ThemeManager.DiagramThemes {

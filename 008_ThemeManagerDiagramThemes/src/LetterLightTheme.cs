@@ -1,7 +1,5 @@
 using System;
 using System.Drawing;
-using ThemeManager.ActionThemes;
-using ThemeManager.ActionThemes.Light_Themes;
 
 namespace ThemeManager.DiagramThemes
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Controls;
 
 namespace ThemeManager.DiagramThemes
 {

@@ -58,6 +58,7 @@ namespace UserDialogs
             {
                 checkedState.Checked = aCheckedState;
                 checkedState.Text = checkMessage;
+                checkedState.Visible = true;
             }
         }
 

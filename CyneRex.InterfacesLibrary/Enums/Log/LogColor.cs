@@ -8,7 +8,7 @@ namespace CyneRex.InterfacesLibrary.Enums.Log
         Default = 0,
         Gray,
         Green,
-        Teal,
+        Turquoise,
         LightBlue,
         Blue,
         Violet,
