@@ -486,7 +486,7 @@ namespace Diagnostic
 
                     foreach (var sourcePath in foundPaths)
                     {
-                        var finelPath = sourcePath.Replace(ratePath, "");
+                        var finelPath = sourcePath.Replace(Path.DirectorySeparatorChar, '\\').Replace(ratePath.Replace(Path.DirectorySeparatorChar, '\\'), "");
                         var entry = archive.CreateEntry(finelPath);
                         using (var fs = File.OpenRead(sourcePath))
                         {

@@ -1,0 +1,12 @@
+namespace DiagnosticTools.DataTypes
+{
+    public enum HardData
+    {
+        CPUs,
+        RAMs,
+        TotalMemmorySize,
+        VideoCards,
+        HardDrives,
+        LogicalDrives,
+    }
+}

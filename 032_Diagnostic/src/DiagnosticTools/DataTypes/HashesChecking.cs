@@ -1,0 +1,9 @@
+namespace DiagnosticTools.DataTypes
+{
+    public enum HashesChecking
+    {
+        Ok,
+        Cancel,
+        Warning,
+    }
+}

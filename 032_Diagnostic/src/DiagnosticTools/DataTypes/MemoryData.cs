@@ -1,0 +1,13 @@
+namespace DiagnosticTools.DataTypes
+{
+    public enum MemoryData
+    {
+        PhysicalTotal,
+        PhysicalAvailable,
+        CommitLimit,
+        CommitTotal,
+        ProcessCount,
+        ThreadCount,
+        HandlesCount,
+    }
+}

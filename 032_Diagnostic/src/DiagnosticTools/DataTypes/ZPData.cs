@@ -1,0 +1,8 @@
+namespace DiagnosticTools.DataTypes
+{
+    public enum ZPData
+    {
+        ConfigUser,
+        Programs,
+    }
+}
