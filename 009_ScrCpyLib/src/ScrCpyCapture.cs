@@ -6,7 +6,7 @@ using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
-using Global.ZennoExtensions;
+using Global.ZenvalorExtensions;
 using ZennoDroid.Interface;
 
 namespace ScrCpyLib

@@ -6,7 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Net.NetworkInformation;
 using System.Threading;
-using ZenvalorDroid.Interface;
+using ZennoDroid.Interface;
 
 namespace ScrCpyLib
 {

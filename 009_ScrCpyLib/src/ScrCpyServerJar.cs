@@ -6,7 +6,7 @@ using System.Drawing;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Threading;
-using ZenvalorDroid.Interface;
+using ZennoDroid.Interface;
 
 namespace ScrCpyLib
 {

@@ -39,6 +39,34 @@ namespace ScrCpyLib
         public System.Drawing.Size FrameSize { get; }
         public AVPixelFormat PixelFormat { get; }
 
+        /// <summary>
+        /// Opens the stream at url and its best video stream's decoder, on the hardware device
+        /// type given unless it is AV_HWDEVICE_TYPE_NONE.
+        /// </summary>
+        public VideoStreamDecoder(string url, AVHWDeviceType hwDeviceType)
+        {
+            _pFormatContext = ffmpeg.avformat_alloc_context();
+            _receivedFrame = ffmpeg.av_frame_alloc();
+            var pFormatContext = _pFormatContext;
+            ffmpeg.avformat_open_input(&pFormatContext, url, null, null).ThrowExceptionIfError();
+            ffmpeg.avformat_find_stream_info(_pFormatContext, null).ThrowExceptionIfError();
+            AVCodec* codec = null;
+            _streamIndex = ffmpeg.av_find_best_stream(_pFormatContext, AVMediaType.AVMEDIA_TYPE_VIDEO, -1, -1, &codec, 0).ThrowExceptionIfError();
+            _pCodecContext = ffmpeg.avcodec_alloc_context3(codec);
+            if (hwDeviceType != AVHWDeviceType.AV_HWDEVICE_TYPE_NONE)
+                ffmpeg.av_hwdevice_ctx_create(&_pCodecContext->hw_device_ctx, hwDeviceType, null, null, 0).ThrowExceptionIfError();
+            ffmpeg.avcodec_parameters_to_context(_pCodecContext, _pFormatContext->streams[_streamIndex]->codecpar).ThrowExceptionIfError();
+            ffmpeg.avcodec_open2(_pCodecContext, codec, null).ThrowExceptionIfError();
+
+            CodecName = ffmpeg.avcodec_get_name(codec->id);
+            FrameSize = new System.Drawing.Size(_pCodecContext->width, _pCodecContext->height);
+            PixelFormat = _pCodecContext->pix_fmt;
+
+            _pPacket = ffmpeg.av_packet_alloc();
+            _pFrame = ffmpeg.av_frame_alloc();
+            _frameSync = new SemaphoreSlim(0);
+        }
+
         public bool TryDecodeNextFrame(out AVFrame frame)
         {
             // _sync keeps Dispose from freeing the native frames and packet while a decode is

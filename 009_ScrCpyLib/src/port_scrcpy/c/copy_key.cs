@@ -1,0 +1,7 @@
+namespace ScrCpyLib.port_scrcpy.c
+{
+    enum copy_key : byte
+    {
+        COPY_KEY_NONE = 0,
+    }
+}

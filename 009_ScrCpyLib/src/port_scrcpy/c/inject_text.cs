@@ -1,0 +1,7 @@
+namespace ScrCpyLib.port_scrcpy.c
+{
+    struct inject_text
+    {
+        internal string text;
+    }
+}

@@ -1,0 +1,8 @@
+namespace ScrCpyLib.port_scrcpy.c
+{
+    struct position
+    {
+        internal point point;
+        internal size screen_size;
+    }
+}

@@ -1,0 +1,8 @@
+namespace ScrCpyLib.port_scrcpy.c
+{
+    struct screen
+    {
+        internal size frame_size;
+        internal size real_size;
+    }
+}

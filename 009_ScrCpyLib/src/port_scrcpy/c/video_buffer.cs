@@ -1,0 +1,6 @@
+namespace ScrCpyLib.port_scrcpy.c
+{
+    struct video_buffer
+    {
+    }
+}

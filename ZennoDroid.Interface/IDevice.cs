@@ -1,0 +1,7 @@
+namespace ZennoDroid.Interface
+{
+    public interface IDevice
+    {
+        string AddressPort { get; }
+    }
+}
