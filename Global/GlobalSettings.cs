@@ -16,6 +16,11 @@ namespace Global
         public static SettingsFile Settings { get; private set; }
 
         /// <summary>
+        /// Время ожидания ответа инстанса на команду, в минутах.
+        /// </summary>
+        public static int InstanceCommandTimeout { get; set; } = 5;
+
+        /// <summary>
         /// Загружает файл настроек; reload перечитывает уже загруженный.
         /// </summary>
         public static void Init(bool reload)

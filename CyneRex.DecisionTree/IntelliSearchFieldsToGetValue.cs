@@ -1,0 +1,6 @@
+namespace CyneRex.DecisionTree
+{
+    public class IntelliSearchFieldsToGetValue
+    {
+    }
+}

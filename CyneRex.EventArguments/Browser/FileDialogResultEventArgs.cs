@@ -1,0 +1,6 @@
+namespace CyneRex.EventArguments.Browser
+{
+    public class FileDialogResultEventArgs : System.EventArgs
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace CyneRex.EventArguments
+{
+    public class IntelliSearchConditionEventArgs : System.EventArgs
+    {
+    }
+}

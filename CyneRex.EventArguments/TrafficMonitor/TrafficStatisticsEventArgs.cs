@@ -1,0 +1,6 @@
+namespace CyneRex.EventArguments.TrafficMonitor
+{
+    public class TrafficStatisticsEventArgs : System.EventArgs
+    {
+    }
+}

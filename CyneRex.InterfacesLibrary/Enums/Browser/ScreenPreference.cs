@@ -1,0 +1,6 @@
+namespace CyneRex.InterfacesLibrary.Enums.Browser
+{
+    public enum ScreenPreference
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace CyneRex.InterfacesLibrary.Instance
+{
+    public class WebRtcDeviceItem
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace CyneRex.InterfacesLibrary.TrafficMonitor
+{
+    public interface ITrafficObserver
+    {
+    }
+}

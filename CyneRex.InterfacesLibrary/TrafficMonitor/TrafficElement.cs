@@ -1,0 +1,6 @@
+namespace CyneRex.InterfacesLibrary.TrafficMonitor
+{
+    public class TrafficElement
+    {
+    }
+}

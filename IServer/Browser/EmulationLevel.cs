@@ -1,0 +1,7 @@
+namespace IServer.Browser
+{
+    public enum EmulationLevel
+    {
+        Hard
+    }
+}

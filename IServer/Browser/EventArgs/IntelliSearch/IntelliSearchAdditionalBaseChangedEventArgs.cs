@@ -1,0 +1,6 @@
+namespace IServer.Browser.EventArgs.IntelliSearch
+{
+    public class IntelliSearchAdditionalBaseChangedEventArgs : System.EventArgs
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace IServer.Browser.EventArgs.IntelliSearch
+{
+    public class IntelliSearchBeforeYesAutomaticEventArgs : System.EventArgs
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace IServer.Browser.EventArgs.IntelliSearch
+{
+    public class IntelliSearchYesAutomaticEventArgs : System.EventArgs
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace IServer.Browser.EventArgs.Tab
+{
+    public class PageEventArgs : System.EventArgs
+    {
+    }
+}

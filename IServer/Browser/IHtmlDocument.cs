@@ -1,0 +1,6 @@
+namespace IServer.Browser
+{
+    public interface IHtmlDocument
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace IServer.ElementsTree
+{
+    public class ElementNode
+    {
+    }
+}

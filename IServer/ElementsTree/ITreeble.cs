@@ -1,0 +1,6 @@
+namespace IServer.ElementsTree
+{
+    public interface ITreeble
+    {
+    }
+}

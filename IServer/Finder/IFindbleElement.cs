@@ -1,0 +1,6 @@
+namespace IServer.Finder
+{
+    public interface IFindbleElement
+    {
+    }
+}

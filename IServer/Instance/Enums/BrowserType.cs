@@ -1,0 +1,6 @@
+namespace IServer.Instance.Enums
+{
+    public enum BrowserType
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace IServer.Instance.EventArgs
+{
+    public class ActiveTabChangeEventsArgs : System.EventArgs
+    {
+    }
+}
