@@ -23,5 +23,19 @@ namespace Global
             }
             return !string.IsNullOrEmpty(userId);
         }
+
+        /// <summary>
+        /// Читает логин и пароль учётной записи из ключа Software\CyneRex\&lt;account&gt;; если ключа или значения нет, оставляет переданное.
+        /// </summary>
+        public static void GetAuthInfoFromRegistry(Account account, ref string login, ref string password)
+        {
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\CyneRex\" + account))
+            {
+                if (key == null)
+                    return;
+                login = key.GetValue("Login") as string ?? login;
+                password = key.GetValue("Password") as string ?? password;
+            }
+        }
     }
 }

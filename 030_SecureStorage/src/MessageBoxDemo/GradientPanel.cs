@@ -2,6 +2,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using static Bootstrap.Bootstrapper;
 
 namespace MessageBoxDemo;
 internal partial class MessageBoxForm

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using static Bootstrap.Bootstrapper;
 
 namespace MessageBoxDemo;
 internal partial class MessageBoxForm : Form

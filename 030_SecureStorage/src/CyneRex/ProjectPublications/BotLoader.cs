@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using CyneRex.ProjectPublications.BotStoreServiceReference;
 using CyneRex.ProjectPublications.SmartSoapClients;
+using Global;
 
 namespace CyneRex.ProjectPublications
 {

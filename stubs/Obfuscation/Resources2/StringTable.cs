@@ -1,0 +1,14 @@
+// Stand-in for the obfuscator's string decryptor of the protector's window: it returns the number
+// it is given as decimal text and decodes nothing, so the hidden strings stay hidden.
+using System.Globalization;
+
+namespace Resources2
+{
+    public static class StringTable
+    {
+        public static string AiEZN7enS(int id)
+        {
+            return id.ToString(CultureInfo.InvariantCulture);
+        }
+    }
+}
