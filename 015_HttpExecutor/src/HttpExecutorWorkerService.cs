@@ -166,7 +166,7 @@ internal sealed class HttpExecutorWorkerService : IHttpExecutorWorker, IWcfServi
     /// Status is true once the worker has taken more than 100000 downloads, the same limit that
     /// makes the watchdog retire it when idle.
     /// </summary>
-    public (uint Port, bool Status) GetStatus() => (_callbackPort, Interlocked.Read(ref _connectedLock) > 100000);
+    public (uint workerId, bool exitScheduled) GetStatus() => (_callbackPort, Interlocked.Read(ref _connectedLock) > 100000);
 
     /// <summary>
     /// Returns at once with the callback port; the result arrives later through SetResult, keyed by
@@ -196,14 +196,14 @@ internal sealed class HttpExecutorWorkerService : IHttpExecutorWorker, IWcfServi
 
                 switch (data.HttpClientSetting)
                 {
-                    case HttpClientSettings.Chilkat:
+                    case HttpClientSettings.ChromiumClient:
                         ResourceExecutorChilkat.Instance.DownloadDirectly(data, out resourceContent,
                             out rawResourceData,
                             out statusCode, out anyExceptions, out statusReason, out address, allowExceptions,
                             ignoreDomains,
                             stoppingFlag, processExceptionallyIfStopping);
                         break;
-                    case HttpClientSettings.DaltaNor:
+                    case HttpClientSettings.DotnetClient:
                         ResourceExecutorDaltaNor.Instance.DownloadDirectly(data, out resourceContent,
                             out rawResourceData,
                             out statusCode, out anyExceptions, out statusReason, out address, allowExceptions,

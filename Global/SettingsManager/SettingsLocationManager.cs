@@ -38,5 +38,13 @@ namespace Global.SettingsManager
         {
             Init(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "CyneRex", product.ToString(), majorVersion.ToString()));
         }
+
+        /// <summary>
+        /// Папка settingsType внутри папки настроек.
+        /// </summary>
+        public string GetLocation(SettingsType settingsType)
+        {
+            return Path.Combine(BaseLocation, settingsType.ToString());
+        }
     }
 }

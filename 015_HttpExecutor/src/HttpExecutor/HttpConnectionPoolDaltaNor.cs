@@ -40,7 +40,7 @@ namespace HttpExecutor
         HttpConnectionObject CreateConnection(ParseData data, string connectionsKey)
         {
             DateTime filetime;
-            var handler = new ProxyHandler(new NoProxyClient());
+            var handler = new ProxyHandler(string.IsNullOrEmpty(data.ProxyAddress) ? (ProxyClient)new NoProxyClient() : new HttpProxyClient(data.ProxyAddress, data.ProxyPort, data.ProxyLogin, data.ProxyPassword));
             handler.ClientCertificateOptions = ClientCertificateOption.Automatic;
             
             HttpClient client = new HttpClient(handler);

@@ -110,7 +110,7 @@ namespace HttpExecutor
             private string proxyIp = "127.0.0.1";
 
             private static readonly Regex _reDefaultFilenameFromHeader =
-                new Regex(@"((?:(?<=[=-])[^;]*+)|(?:(?<=\*)[^\s.]*+'.*+'))(?=\s*+(?:$|;))");
+                new Regex(@"((?:(?<=[=-])(?>[^;]*))|(?:(?<=\*)(?>[^\s.]*)'(?>.*)'))(?=(?>\s*)(?:$|;))");
 
             private static readonly Regex _reAttachementFilecheck =
                 new Regex(@"^attachment;\s*fileName\*?=(?:UTF-8'')?""?([^*;]+\.[\w""]+)""?;?\s*$");
@@ -253,7 +253,7 @@ namespace HttpExecutor
                         {
                             switch (resourceHttpExecutor.Data.Responce)
                             {
-                                case ResponseParams.SaveFile:
+                                case ResponseType.PathToFile:
                                     {
                                         result = resourceHttpExecutor.ResultPath;
                                         break;
@@ -262,7 +262,7 @@ namespace HttpExecutor
                                 // Temp-file mode returns the header and the temp path separated by
                                 // a newline, so callers must split on the first header/body
                                 // boundary.
-                                case ResponseParams.SaveTempFile:
+                                case ResponseType.File:
                                     {
                                         result = resourceHttpExecutor.ResultHeader +
                                                        Global.Http.Constants.NewLine +
@@ -286,13 +286,13 @@ namespace HttpExecutor
                             if (data.NeedReturnResultBytes)
                                 switch (resourceHttpExecutor.Data.Responce)
                                 {
-                                    case ResponseParams.WriteToMemory:
-                                    case ResponseParams.SaveTempFile:
+                                    case ResponseType.ByteArray:
+                                    case ResponseType.File:
 
                                         resourceHttpExecutor.ResultBytes =
                                             resourceHttpExecutor.ResultBytesForParse.ToArray();
                                         break;
-                                    case ResponseParams.WriteToString:
+                                    case ResponseType.UnicodeString:
                                         resourceHttpExecutor.ResultBytes = resourceHttpExecutor
                                             .ResultBytesForParse
                                         .Concat(Encoding.ASCII.GetBytes(Global.Http.Constants.NewLine))

@@ -12,6 +12,64 @@ namespace Global.Browser
         public HttpClientSettings HttpClientSetting { get; set; }
 
         /// <summary>
+        /// Поток вызывающего: соединения исполнителя держатся по потокам.
+        /// </summary>
+        public int ThreadId { get; set; }
+
+        public string TargetAddress { get; set; }
+
+        /// <summary>
+        /// Тело запроса POST; null - запрос GET.
+        /// </summary>
+        public string PostData { get; set; }
+
+        public string Referer { get; set; }
+
+        /// <summary>
+        /// Дополнительные заголовки запроса, "Имя: значение".
+        /// </summary>
+        public string[] Headers { get; set; }
+
+        public string UserAgent { get; set; }
+
+        /// <summary>
+        /// HTTP-прокси; пусто - без прокси.
+        /// </summary>
+        public string ProxyAddress { get; set; }
+
+        public int ProxyPort { get; set; }
+
+        public string ProxyLogin { get; set; }
+
+        public string ProxyPassword { get; set; }
+
+        /// <summary>
+        /// Таймаут запроса, мс.
+        /// </summary>
+        public int Timeout { get; set; }
+
+        public bool IsAborted { get; set; }
+
+        public ResponseType Responce { get; set; }
+
+        public bool NeedReturnResultBytes { get; set; }
+
+        public bool NeedReturnResultCookie { get; set; }
+
+        /// <summary>
+        /// Папка для сохраняемых файлов; пусто - временная папка.
+        /// </summary>
+        public string DownloadsPath { get; set; }
+
+        /// <summary>
+        /// Cookie запроса; исполнитель добавляет в них полученные. Передаётся байтами (см. BeforeTransfer).
+        /// </summary>
+        [field: NonSerialized]
+        public CookieContainer CookieContainer { get; set; }
+
+        private byte[] _cookieBytes;
+
+        /// <summary>
         /// Не передавать хосту уведомления монитора трафика.
         /// </summary>
         public bool IgnoreObserverEvents { get; set; }
@@ -23,6 +81,15 @@ namespace Global.Browser
         {
             if (!hasObservers)
                 IgnoreObserverEvents = true;
+            _cookieBytes = CookieContainer?.Export();
+        }
+
+        /// <summary>
+        /// В исполнителе: восстанавливает cookie, переданные хостом.
+        /// </summary>
+        public void AfterTransfer()
+        {
+            AfterTransfer(_cookieBytes);
         }
 
         /// <summary>
@@ -30,6 +97,8 @@ namespace Global.Browser
         /// </summary>
         public void AfterTransfer(byte[] cookieBytes)
         {
+            if (cookieBytes != null)
+                CookieContainer = CookieContainer.Import(cookieBytes);
         }
     }
 }

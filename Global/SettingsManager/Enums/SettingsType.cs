@@ -1,0 +1,10 @@
+namespace Global.SettingsManager.Enums
+{
+    /// <summary>
+    /// Папки внутри папки настроек.
+    /// </summary>
+    public enum SettingsType
+    {
+        ChilkatSharp
+    }
+}
