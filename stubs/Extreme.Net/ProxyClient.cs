@@ -6,22 +6,21 @@ namespace Extreme.Net
 {
     public abstract class ProxyClient : IWebProxy
     {
+        private readonly string _host;
+        private readonly int _port;
+
         protected ProxyClient(string host, int port, string username, string password)
         {
-            Host = host;
-            Port = port;
+            _host = host;
+            _port = port;
             Credentials = string.IsNullOrEmpty(username) ? null : new NetworkCredential(username, password);
         }
-
-        public string Host { get; }
-
-        public int Port { get; }
 
         public ICredentials Credentials { get; set; }
 
         public Uri GetProxy(Uri destination)
         {
-            return IsBypassed(destination) ? destination : new Uri("http://" + Host + ":" + Port);
+            return IsBypassed(destination) ? destination : new Uri("http://" + _host + ":" + _port);
         }
 
         public virtual bool IsBypassed(Uri host)

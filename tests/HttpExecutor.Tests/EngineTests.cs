@@ -7,6 +7,7 @@ using System.Text;
 using System.Threading.Tasks;
 using Global;
 using Global.Browser;
+using CyneRex.InterfacesLibrary.Enums.Http;
 using Global.SettingsManager;
 using Xunit;
 
@@ -35,7 +36,7 @@ namespace HttpExecutor.Tests
             return name == "Chilkat" ? (IResourceExecutor)ResourceExecutorChilkat.Instance : ResourceExecutorDaltaNor.Instance;
         }
 
-        internal static ParseData Request(string url, ResponseType responce)
+        internal static ParseData Request(string url, ResponceType responce)
         {
             return new ParseData { TargetAddress = url, Responce = responce, Timeout = 10000, IgnoreObserverEvents = true, ThreadId = Environment.CurrentManagedThreadId };
         }
@@ -47,7 +48,7 @@ namespace HttpExecutor.Tests
         {
             using (var server = new TestServer(r => TestServer.Response("200 OK", "Set-Cookie: sid=abc; Path=/\r\nContent-Type: text/plain; charset=utf-8\r\n", "hello")))
             {
-                var data = Request(server.Url + "/page?q=1", ResponseType.ByteArray);
+                var data = Request(server.Url + "/page?q=1", ResponceType.ByteArray);
                 data.UserAgent = "TestAgent/1.0";
                 data.Referer = "http://127.0.0.1/from";
                 data.Headers = new[] { "X-Test: 42" };
@@ -82,7 +83,7 @@ namespace HttpExecutor.Tests
                 ? TestServer.Response("200 OK", "", "saved")
                 : TestServer.Response("407 Proxy Authentication Required", "Proxy-Authenticate: Basic realm=\"test\"\r\n", "")))
             {
-                var data = Request(target.Url + "/files/report", ResponseType.PathToFile);
+                var data = Request(target.Url + "/files/report", ResponceType.PathToFile);
                 data.PostData = "a=1&b=2";
                 data.Headers = new[] { "Content-Type: application/x-www-form-urlencoded" };
                 data.ProxyAddress = "127.0.0.1";
@@ -112,7 +113,7 @@ namespace HttpExecutor.Tests
         {
             using (var server = new TestServer(r => null))
             {
-                var data = Request(server.Url + "/slow", ResponseType.ByteArray);
+                var data = Request(server.Url + "/slow", ResponceType.ByteArray);
                 data.Timeout = 300;
                 string result = null;
                 byte[] bytes = null;
@@ -137,7 +138,7 @@ namespace HttpExecutor.Tests
             listener.Start();
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            var data = Request("http://127.0.0.1:" + port + "/", ResponseType.UnicodeString);
+            var data = Request("http://127.0.0.1:" + port + "/", ResponceType.UnicodeString);
 
             Engine(engine).DownloadDirectly(data, out var result, out var bytes, out var code, out var expired, out var cookie, out var error);
 

@@ -8,6 +8,7 @@ using CommonTypes;
 using CyneRex.InterfacesLibrary;
 using Global;
 using Global.Browser;
+using CyneRex.InterfacesLibrary.Enums.Http;
 using Global.SettingsManager;
 using Global.WcfHelpers;
 using Xunit;
@@ -56,7 +57,7 @@ namespace HttpExecutor.Tests
                 typeof(HttpExecutorWorkerService).GetMethod("ConnectToCallbackHost", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(HttpExecutorWorkerService.Instance, new object[] { hostAddress });
                 host.ConnectToWorker(workerAddress + "/HttpExecutorWorker");
 
-                var data = EngineTests.Request(server.Url + "/", ResponseType.ByteArray);
+                var data = EngineTests.Request(server.Url + "/", ResponceType.ByteArray);
                 data.NeedReturnResultCookie = true;
                 data.CookieContainer = new Global.Browser.CookieContainer();
                 data.CookieContainer.Add(new Uri(server.Url), new Cookie("a", "1"));
@@ -79,7 +80,7 @@ namespace HttpExecutor.Tests
         [Fact]
         public void ClosePool_DropsTheThreadsPooledConnections()
         {
-            var data = EngineTests.Request("http://127.0.0.1:9/", ResponseType.ByteArray);
+            var data = EngineTests.Request("http://127.0.0.1:9/", ResponceType.ByteArray);
             data.UserAgent = "TestAgent/1.0";
             data.ThreadId = 777;
             var chilkat = HttpConnectionPoolChilkat.Instance;

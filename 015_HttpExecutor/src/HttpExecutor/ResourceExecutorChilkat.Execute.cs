@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using CyneRex.EventArguments.TrafficMonitor;
+using CyneRex.InterfacesLibrary.Enums.Http;
 using Global.Browser;
 using Global.Http;
 
@@ -19,7 +20,7 @@ namespace HttpExecutor
             {
                 var connection = HttpConnectionPoolChilkat.Instance.GetHttp(Data);
                 var client = connection.GetClient();
-                var toFile = Data.Responce == ResponseType.PathToFile || Data.Responce == ResponseType.File;
+                var toFile = Data.Responce == ResponceType.PathToFile || Data.Responce == ResponceType.File;
                 try
                 {
                     var uri = new Uri(Data.TargetAddress);
@@ -81,7 +82,7 @@ namespace HttpExecutor
                     {
                         ResultBytes = resp.Body;
                         ResultString = resp.BodyStr;
-                        ResponseBytes = Data.Responce == ResponseType.UnicodeString ? Encoding.UTF8.GetBytes(ResultHeader) : resp.Body;
+                        ResponseBytes = Data.Responce == ResponceType.UnicodeString ? Encoding.UTF8.GetBytes(ResultHeader) : resp.Body;
                     }
                 }
                 catch (Exception e)

@@ -12,6 +12,7 @@ using Global.Browser;
 using Global.FileSystem;
 using NLog;
 using CyneRex.EventArguments.TrafficMonitor;
+using CyneRex.InterfacesLibrary.Enums.Http;
 
 namespace HttpExecutor
 {
@@ -271,10 +272,10 @@ namespace HttpExecutor
                         // the body alone when there is no header.
                         switch (RECK.Data.Responce)
                         {
-                            case ResponseType.PathToFile:
+                            case ResponceType.PathToFile:
                                 result = RECK.ResultPath;
                                 break;
-                            case ResponseType.File:
+                            case ResponceType.File:
                                 result = RECK.ResultHeader + "\n" + RECK.ResultPath;
                                 break;
                             default:
@@ -293,11 +294,11 @@ namespace HttpExecutor
                             // leaves ResultBytes unchanged.
                             switch (RECK.Data.Responce)
                             {
-                                case ResponseType.ByteArray:
-                                case ResponseType.File:
+                                case ResponceType.ByteArray:
+                                case ResponceType.File:
                                     RECK.ResultBytes = RECK.ResponseBytes.ToArray();
                                     break;
-                                case ResponseType.UnicodeString:
+                                case ResponceType.UnicodeString:
                                     RECK.ResultBytes = RECK.ResponseBytes
                                         .Concat(Encoding.ASCII.GetBytes("\n"))
                                         .Concat(RECK.ResultBytes).ToArray();

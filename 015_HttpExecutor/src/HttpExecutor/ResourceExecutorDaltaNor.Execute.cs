@@ -5,6 +5,7 @@ using System.Net.Http;
 using System.Text;
 using System.Threading;
 using CyneRex.EventArguments.TrafficMonitor;
+using CyneRex.InterfacesLibrary.Enums.Http;
 using Global.Browser;
 using Global.Http;
 
@@ -64,9 +65,9 @@ namespace HttpExecutor
                             }
 
                         var body = response.Content.ReadAsByteArrayAsync().Result;
-                        if (Data.Responce == ResponseType.PathToFile || Data.Responce == ResponseType.File)
+                        if (Data.Responce == ResponceType.PathToFile || Data.Responce == ResponceType.File)
                         {
-                            ResultPath = Data.Responce == ResponseType.PathToFile ? GenerateOutputFilename() : GenerateOutputFilenameForTemp();
+                            ResultPath = Data.Responce == ResponceType.PathToFile ? GenerateOutputFilename() : GenerateOutputFilenameForTemp();
                             File.WriteAllBytes(ResultPath, body);
                             ResultBytesForParse = body;
                         }
@@ -74,7 +75,7 @@ namespace HttpExecutor
                         {
                             ResultBytes = body;
                             ResultString = response.Content.ReadAsStringAsync().Result;
-                            ResultBytesForParse = Data.Responce == ResponseType.UnicodeString ? Encoding.UTF8.GetBytes(ResultHeader) : body;
+                            ResultBytesForParse = Data.Responce == ResponceType.UnicodeString ? Encoding.UTF8.GetBytes(ResultHeader) : body;
                         }
                     }
                 }

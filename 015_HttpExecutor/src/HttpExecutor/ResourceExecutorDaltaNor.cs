@@ -253,7 +253,7 @@ namespace HttpExecutor
                         {
                             switch (resourceHttpExecutor.Data.Responce)
                             {
-                                case ResponseType.PathToFile:
+                                case ResponceType.PathToFile:
                                     {
                                         result = resourceHttpExecutor.ResultPath;
                                         break;
@@ -262,7 +262,7 @@ namespace HttpExecutor
                                 // Temp-file mode returns the header and the temp path separated by
                                 // a newline, so callers must split on the first header/body
                                 // boundary.
-                                case ResponseType.File:
+                                case ResponceType.File:
                                     {
                                         result = resourceHttpExecutor.ResultHeader +
                                                        Global.Http.Constants.NewLine +
@@ -286,13 +286,13 @@ namespace HttpExecutor
                             if (data.NeedReturnResultBytes)
                                 switch (resourceHttpExecutor.Data.Responce)
                                 {
-                                    case ResponseType.ByteArray:
-                                    case ResponseType.File:
+                                    case ResponceType.ByteArray:
+                                    case ResponceType.File:
 
                                         resourceHttpExecutor.ResultBytes =
                                             resourceHttpExecutor.ResultBytesForParse.ToArray();
                                         break;
-                                    case ResponseType.UnicodeString:
+                                    case ResponceType.UnicodeString:
                                         resourceHttpExecutor.ResultBytes = resourceHttpExecutor
                                             .ResultBytesForParse
                                         .Concat(Encoding.ASCII.GetBytes(Global.Http.Constants.NewLine))

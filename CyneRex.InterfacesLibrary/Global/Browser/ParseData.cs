@@ -50,7 +50,7 @@ namespace Global.Browser
 
         public bool IsAborted { get; set; }
 
-        public ResponseType Responce { get; set; }
+        public ResponceType Responce { get; set; }
 
         public bool NeedReturnResultBytes { get; set; }
 
