@@ -1,5 +1,4 @@
 using ActiproSoftware.Text.Implementation;
-using ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.EventArguments;
 using System.Collections.Generic;
 
 namespace CyneRex.SyntaxEditor.Macros {

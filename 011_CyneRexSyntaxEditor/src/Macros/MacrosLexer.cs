@@ -1,7 +1,6 @@
 using ActiproSoftware.Text;
 using ActiproSoftware.Text.Lexing;
 using ActiproSoftware.Text.Lexing.Implementation;
-using ActiproSoftware.Text.RegularExpressions;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -97,7 +96,7 @@ namespace CyneRex.SyntaxEditor.Macros
 										{
 												reader.Read();
 										}
-										tokenKey = MacrosTokenId.BlankSpace;
+										tokenKey = MacrosTokenId.Whitespace;
 										wasMacrosStart = false;
 								}
 								else
@@ -135,38 +134,38 @@ namespace CyneRex.SyntaxEditor.Macros
 														break;
 
 												case ',':
-														tokenKey = MacrosTokenId.PointComa;
+														tokenKey = MacrosTokenId.Comma;
 														wasMacrosStart = false;
 														break;
 
 												case '(':
-														tokenKey = MacrosTokenId.BracketOpen;
+														tokenKey = MacrosTokenId.OpenParenthesis;
 														wasMacrosStart = false;
 														break;
 
 												case ')':
-														tokenKey = MacrosTokenId.BracketClose;
+														tokenKey = MacrosTokenId.CloseParenthesis;
 														wasMacrosStart = false;
 														break;
 
 												case ';':
-														tokenKey = MacrosTokenId.Semecolon;
+														tokenKey = MacrosTokenId.SemiColon;
 														wasMacrosStart = false;
 														break;
 
 												case '\n':
-														tokenKey = MacrosTokenId.Newline;
+														tokenKey = MacrosTokenId.LineTerminator;
 														wasMacrosStart = false;
 														break;
 
 												case '{':
-														tokenKey = MacrosTokenId.Field;
+														tokenKey = MacrosTokenId.OpenCurlyBrace;
 														// "{-" opens a macro and marks the next identifier
 														// as a possible keyword.
 														if (reader.Peek() == '-')
 														{
 																reader.Read();
-																tokenKey = MacrosTokenId.DoubleStartMacroses;
+																tokenKey = MacrosTokenId.MacrosStart;
 																wasMacrosStart = true;
 														}
 														else
@@ -182,7 +181,7 @@ namespace CyneRex.SyntaxEditor.Macros
 														}
 														break;
 												case '}':
-														tokenKey = MacrosTokenId.EndField;
+														tokenKey = MacrosTokenId.CloseCurlyBrace;
 														wasMacrosStart = false;
 														break;
 
@@ -190,11 +189,11 @@ namespace CyneRex.SyntaxEditor.Macros
 														if (reader.Peek() == '=')
 														{
 																reader.Read();
-																tokenKey = MacrosTokenId.EqualEqual;
+																tokenKey = MacrosTokenId.Equality;
 														}
 														else
 														{
-																tokenKey = MacrosTokenId.Equal;
+																tokenKey = MacrosTokenId.Assignment;
 														}
 														wasMacrosStart = false;
 														break;
@@ -203,23 +202,23 @@ namespace CyneRex.SyntaxEditor.Macros
 														if (reader.Peek() == '=')
 														{
 																reader.Read();
-																tokenKey = MacrosTokenId.NotEqual;
+																tokenKey = MacrosTokenId.Inequality;
 														}
 														wasMacrosStart = false;
 														break;
 
 												case '+':
-														tokenKey = MacrosTokenId.Plus;
+														tokenKey = MacrosTokenId.Addition;
 														wasMacrosStart = false;
 														break;
 
 												case '-':
-														tokenKey = MacrosTokenId.Minus;
+														tokenKey = MacrosTokenId.Subtraction;
 														// "-}" closes a macro and is one token, not a minus.
 														if (reader.Peek() == '}')
 														{
 																reader.Read();
-																tokenKey = MacrosTokenId.DoubleFinishMacroses;
+																tokenKey = MacrosTokenId.MacrosEnd;
 																wasMacrosStart = false;
 														}
 														wasMacrosStart = false;
@@ -243,7 +242,7 @@ namespace CyneRex.SyntaxEditor.Macros
 								// Remembers whether this token was a keyword or the Android key,
 								// so a following '.' knows what it belongs to.
 								wasKeyWord = tokenKey > 27 && tokenKey < 39 ? true : false;
-								wasAndroidKey = tokenKey == MacrosTokenId.MatchKey;
+								wasAndroidKey = tokenKey == MacrosTokenId.AndroidKeys;
 
 								if (tokenKey != -2)
 								{
@@ -271,7 +270,7 @@ namespace CyneRex.SyntaxEditor.Macros
 						// one more before the loop.
 						reader.Read();
 						if (char.IsWhiteSpace(ch))
-								return MacrosTokenId.BlankSpace;
+								return MacrosTokenId.Whitespace;
 
 						while (!reader.IsAtEnd)
 						{
@@ -313,7 +312,7 @@ namespace CyneRex.SyntaxEditor.Macros
 				{
 						reader.Read();
 						if (char.IsWhiteSpace(ch))
-								return MacrosTokenId.BlankSpace;
+								return MacrosTokenId.Whitespace;
 
 						while (!reader.IsAtEnd)
 						{
@@ -349,9 +348,9 @@ namespace CyneRex.SyntaxEditor.Macros
 						}
 						// The match key is tested before the Keys table and leaves any '}' for the
 						// next token.
-						if (reader.GetSubstring(start, reader.Offset - start) == TokenIdProviderCore.GetKey(MacrosTokenId.MatchKey))
+						if (reader.GetSubstring(start, reader.Offset - start) == TokenIdProviderCore.GetKey(MacrosTokenId.AndroidKeys))
 						{
-								return MacrosTokenId.MatchKey;
+								return MacrosTokenId.AndroidKeys;
 						}
 
 						object keyFound = Keys[reader.GetSubstring(start, reader.Offset - start)];

@@ -290,7 +290,7 @@ namespace CyneRex.SyntaxEditor.Macros
 
             if (UseKeys)
             {
-                foreach (var key in MacrosLexer.Keys.Values)
+                foreach (int key in MacrosLexer.Keys.Values)
                 {
                     // Falls back to null when the MacrosTokenId service is missing, giving items
                     // with no label.
@@ -300,7 +300,7 @@ namespace CyneRex.SyntaxEditor.Macros
             }
             if (UseAndroidKeys)
             {
-                foreach (var key in MacrosLexer.AndroidKeys.Values)
+                foreach (int key in MacrosLexer.AndroidKeys.Values)
                 {
                     string description = tokenIdProvider != null ? tokenIdProvider.GetDescription(key) : null;
                     items.Add(new CompletionItem(description, new DirectImageSourceProvider(MenuImageList.Images[4]), null, description, String.Empty));
@@ -325,7 +325,7 @@ namespace CyneRex.SyntaxEditor.Macros
             }
             if (UseKeys)
             {
-                foreach (var key in MacrosLexer.Keys.Values)
+                foreach (int key in MacrosLexer.Keys.Values)
                 {
                     string description = tokenIdProvider != null ? tokenIdProvider.GetDescription(key) : null;
                     items.Add(new CompletionItem(description, new DirectImageSourceProvider(MenuImageList.Images[2]), null,
@@ -334,7 +334,7 @@ namespace CyneRex.SyntaxEditor.Macros
             }
             if (UseAndroidKeys)
             {
-                foreach (var key in MacrosLexer.AndroidKeys.Values)
+                foreach (int key in MacrosLexer.AndroidKeys.Values)
                 {
                     string description = tokenIdProvider != null ? tokenIdProvider.GetDescription(key) : null;
                     items.Add(new CompletionItem(description, new DirectImageSourceProvider(MenuImageList.Images[4]), null,

@@ -1,4 +1,3 @@
-using ActiproSoftware.Shared;
 using ActiproSoftware.Text;
 using ActiproSoftware.Text.Implementation;
 using ActiproSoftware.Text.Tagging.Implementation;

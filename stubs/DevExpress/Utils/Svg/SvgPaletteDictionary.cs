@@ -32,5 +32,10 @@ namespace DevExpress.Utils.Svg
                 return palette;
             }
         }
+
+        /// <summary>
+        /// The palette kept under that name, or null.
+        /// </summary>
+        public SvgPalette this[string name] => this.FirstOrDefault(pair => pair.Key.Name == name).Value;
     }
 }

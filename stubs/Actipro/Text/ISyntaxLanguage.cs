@@ -1,0 +1,18 @@
+// Stand-in for ActiproSoftware.Text.ISyntaxLanguage: a language, made of the services (lexer,
+// taggers, providers, event sinks) registered on it.
+using System;
+using System.Collections.Generic;
+
+namespace ActiproSoftware.Text
+{
+    public interface ISyntaxLanguage
+    {
+        string Key { get; }
+
+        object GetService(Type serviceType);
+
+        T GetService<T>() where T : class;
+
+        IEnumerable<T> GetServices<T>() where T : class;
+    }
+}

@@ -1,0 +1,18 @@
+// Stand-in for ActiproSoftware.Text.TextRange: a range of offsets.
+namespace ActiproSoftware.Text
+{
+    public struct TextRange
+    {
+        public TextRange(int startOffset, int endOffset)
+        {
+            StartOffset = startOffset;
+            EndOffset = endOffset;
+        }
+
+        public int StartOffset { get; }
+
+        public int EndOffset { get; }
+
+        public int Length => EndOffset - StartOffset;
+    }
+}

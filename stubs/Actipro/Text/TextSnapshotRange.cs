@@ -1,0 +1,16 @@
+// Stand-in for ActiproSoftware.Text.TextSnapshotRange: a range of offsets in one snapshot.
+namespace ActiproSoftware.Text
+{
+    public struct TextSnapshotRange
+    {
+        public TextSnapshotRange(ITextSnapshot snapshot, TextRange textRange)
+        {
+            Snapshot = snapshot;
+            TextRange = textRange;
+        }
+
+        public ITextSnapshot Snapshot { get; }
+
+        public TextRange TextRange { get; }
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.ITextViewLine: a line as a view
+// shows it.
+using ActiproSoftware.Text;
+
+namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
+{
+    public interface ITextViewLine
+    {
+        TextPosition VisibleStartPosition { get; }
+    }
+}

@@ -1,0 +1,6 @@
+// Stand-in for DevExpress.XtraEditors.Controls.ButtonPressedEventHandler, the handler of an
+// editor button press.
+namespace DevExpress.XtraEditors.Controls
+{
+    public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
+}
