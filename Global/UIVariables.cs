@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 
 namespace Global
 {
@@ -11,6 +12,11 @@ namespace Global
         /// Managed id of the UI thread; the program sets it when its UI starts.
         /// </summary>
         public static int UiThreadId { get; set; }
+
+        /// <summary>
+        /// Главное окно программы; программа задаёт его при запуске.
+        /// </summary>
+        public static Form MainForm { get; set; }
 
         /// <summary>
         /// Сборки, которых нет рядом с вызывающей, ищутся среди загруженных и в папке программы.

@@ -10,6 +10,16 @@ namespace Global
         public static bool IsZennoDroid;
 
         /// <summary>
+        /// Процесс - редактор проектов (ProjectMaker).
+        /// </summary>
+        public static bool IsProjectMaker;
+
+        /// <summary>
+        /// Программа закрывается: фоновые обновления интерфейса больше не нужны.
+        /// </summary>
+        public static bool IsClosePending;
+
+        /// <summary>
         /// Расширение файла проекта, без точки.
         /// </summary>
         public static string FileExtension = "zdproj";

@@ -59,7 +59,7 @@ namespace CyneRex.LogControl
         /// </summary>
         private static LogBackColorInfo GetElement(string name, LogColor colorType)
         {
-            return new LogBackColorInfo(name, ZenvalorGraphicsHelper.GetRectangleIcon(ImageSize, StyleInfo.Instance.GetLogBackColor(colorType)), colorType);
+            return new LogBackColorInfo(name, ZennoGraphicsHelper.GetRectangleIcon(ImageSize, StyleInfo.Instance.GetLogBackColor(colorType)), colorType);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Threading;
 
 namespace Global.Queues
@@ -12,6 +13,7 @@ namespace Global.Queues
     {
         private readonly BlockingCollection<Action> _queue = new BlockingCollection<Action>();
         private readonly int _timeout;
+        private readonly Dictionary<Action, Action> _replaceable = new Dictionary<Action, Action>();
 
         public DefaultEventQueue(string name, int timeout)
         {
@@ -22,6 +24,28 @@ namespace Global.Queues
         public void Enqueue(Action action)
         {
             _queue.Add(action);
+        }
+
+        /// <summary>
+        /// Queues the action and drops the same action still waiting from an earlier call.
+        /// </summary>
+        public void ReplaceEnqueue(Action action)
+        {
+            Action run = null;
+            run = () =>
+            {
+                lock (_replaceable)
+                {
+                    if (!_replaceable.TryGetValue(action, out var last) || last != run) return;
+                    _replaceable.Remove(action);
+                }
+                action();
+            };
+            lock (_replaceable)
+            {
+                _replaceable[action] = run;
+            }
+            _queue.Add(run);
         }
 
         private void Work()

@@ -5,6 +5,7 @@ using System.Reflection;
 using DevExpress.Utils.Svg;
 using DevExpress.LookAndFeel;
 using Global.SettingsManager;
+using Enums = Global.SettingsManager.Enums;
 using Newtonsoft.Json;
 using NLog;
 using ThemeManager;

@@ -5,6 +5,7 @@ namespace Global.SettingsManager.Enums
     /// </summary>
     public enum Products
     {
-        ZennoDroid
+        ZennoDroid,
+        Zennoposter
     }
 }

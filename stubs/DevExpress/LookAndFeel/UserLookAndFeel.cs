@@ -8,6 +8,8 @@ namespace DevExpress.LookAndFeel
     {
         public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
 
+        public UserLookAndFeel ActiveLookAndFeel => this;
+
         public string SkinName { get; private set; } = string.Empty;
 
         public string ActiveSvgPaletteName { get; private set; } = string.Empty;

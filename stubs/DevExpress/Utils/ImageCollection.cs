@@ -11,6 +11,10 @@ namespace DevExpress.Utils
         private readonly ImageList _list = new ImageList { ColorDepth = ColorDepth.Depth32Bit };
         private ImageCollectionStreamer _imageStream;
 
+        public ImageCollection()
+        {
+        }
+
         public ImageCollection(IContainer container)
         {
             container.Add(this);
@@ -29,6 +33,12 @@ namespace DevExpress.Utils
         }
 
         public ImageList.ImageCollection Images => _list.Images;
+
+        public Size ImageSize
+        {
+            get { return _list.ImageSize; }
+            set { _list.ImageSize = value; }
+        }
 
         public void BeginInit()
         {

@@ -1,5 +1,6 @@
 // Stand-in for DevExpress.XtraBars.BarManager, the component that owns the bars and menus of a
-// form or user control: it holds its dock controls, owner and images; no bars are drawn here.
+// form or user control: it holds its dock controls, owner, images and items, shows its bars when
+// initialized and tells of each item's click.
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -8,16 +9,33 @@ namespace DevExpress.XtraBars
 {
     public class BarManager : Component, ISupportInitialize
     {
-        public BarManager(IContainer container)
+        public BarManager()
+        {
+            Items = new BarItemCollection(this);
+        }
+
+        public BarManager(IContainer container) : this()
         {
             container.Add(this);
         }
+
+        public event ItemClickEventHandler ItemClick;
+
+        public bool AllowCustomization { get; set; } = true;
+
+        public bool AllowQuickCustomization { get; set; } = true;
+
+        public bool AllowShowToolbarsPopup { get; set; } = true;
+
+        public List<Bar> Bars { get; } = new List<Bar>();
 
         public List<BarDockControl> DockControls { get; } = new List<BarDockControl>();
 
         public Control Form { get; set; }
 
         public object Images { get; set; }
+
+        public BarItemCollection Items { get; }
 
         public int MaxItemId { get; set; }
 
@@ -29,6 +47,21 @@ namespace DevExpress.XtraBars
 
         public void EndInit()
         {
+            ForceInitialize();
+        }
+
+        /// <summary>
+        /// Shows the bars that are not shown yet.
+        /// </summary>
+        public void ForceInitialize()
+        {
+            foreach (Bar bar in Bars)
+                bar.Show(this);
+        }
+
+        internal void OnItemClick(BarItem item, ItemClickEventArgs e)
+        {
+            ItemClick?.Invoke(item, e);
         }
     }
 }

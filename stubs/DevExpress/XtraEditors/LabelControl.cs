@@ -7,14 +7,14 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors
 {
-    public class LabelControl : Label
+    public partial class LabelControl : Label
     {
         private LabelAutoSizeMode _autoSizeMode = LabelAutoSizeMode.Default;
 
         public LabelControl()
         {
             AutoSize = true;
-            Appearance.Changed += (sender, e) => ForeColor = Appearance.ForeColor;
+            Appearance.Changed += (sender, e) => ApplyAppearance();
         }
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();

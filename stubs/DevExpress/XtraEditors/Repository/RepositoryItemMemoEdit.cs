@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraEditors.Repository.RepositoryItemMemoEdit, the settings of a
-// MemoEdit: its scroll bars are the text box's.
+// MemoEdit: its scroll bars are the text box's. In a grid column its text wraps.
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.Repository
@@ -7,6 +7,10 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemMemoEdit : RepositoryItemTextEdit
     {
         private readonly MemoEdit _owner;
+
+        public RepositoryItemMemoEdit() : this(null)
+        {
+        }
 
         public RepositoryItemMemoEdit(MemoEdit owner) : base(owner)
         {

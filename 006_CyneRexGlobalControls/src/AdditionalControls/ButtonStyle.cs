@@ -1,0 +1,11 @@
+namespace CyneRex.GlobalControls.AdditionalControls
+{
+    /// <summary>
+    /// Вид кнопки: обычная или картинка во всю кнопку.
+    /// </summary>
+    public enum ButtonStyle
+    {
+        Simple,
+        BackgroundImage
+    }
+}

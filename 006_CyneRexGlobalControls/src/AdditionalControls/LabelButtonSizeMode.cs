@@ -1,0 +1,12 @@
+namespace CyneRex.GlobalControls.AdditionalControls
+{
+    /// <summary>
+    /// Размер кнопки.
+    /// </summary>
+    public enum LabelButtonSizeMode
+    {
+        Small,
+        Medium,
+        Large
+    }
+}

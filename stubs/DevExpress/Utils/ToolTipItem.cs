@@ -1,0 +1,8 @@
+// Stand-in for DevExpress.Utils.ToolTipItem: one text item of a SuperToolTip.
+namespace DevExpress.Utils
+{
+    public class ToolTipItem
+    {
+        public string Text { get; set; }
+    }
+}
