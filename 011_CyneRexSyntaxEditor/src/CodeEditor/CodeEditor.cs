@@ -22,7 +22,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using CyneRex.SyntaxEditor.CodeCreator.Args;
-using CyneRex.SyntaxEditor.CodeCreator.Controls.TextEditor;
+using static CyneRex.SyntaxEditor.CodeCreator.Controls.TextEditor;
 using CyneRex.SyntaxEditor.CodeCreator.Types;
 using CyneRex.SyntaxEditor.CodeEditor.Forms;
 using CyneRex.SyntaxEditor.Helpers;

@@ -437,7 +437,7 @@ namespace CyneRex.SyntaxEditor.Editor
                 editor.Document.IndicatorManager.CurrentStatement.Clear();
                 // Both line and start are one-based: line 3, start 5, length 4 marks characters at
                 // offsets 4 to 7 of the third line.
-                TextRange textRange = new ActiproSoftware.Text.TextRange(editor.Document.CurrentSnapshot.Lines[line - 1].TextRange.StartOffset + start - 1, length);
+                TextRange textRange = new ActiproSoftware.Text.TextRange(editor.Document.CurrentSnapshot.Lines[line - 1].TextRange.StartOffset + start - 1, editor.Document.CurrentSnapshot.Lines[line - 1].TextRange.StartOffset + start - 1 + length);
                 var textRangeSnapshot = new ActiproSoftware.Text.TextSnapshotRange(editor.Document.CurrentSnapshot, textRange);
                 editor.Document.IndicatorManager.CurrentStatement.SetInstance(textRangeSnapshot);
             }

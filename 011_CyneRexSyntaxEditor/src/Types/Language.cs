@@ -32,6 +32,7 @@ namespace CyneRex.SyntaxEditor.Types {
         VB,
         VBScript,
         Xaml,
-        Xml
+        Xml,
+        Txt
     }
 }

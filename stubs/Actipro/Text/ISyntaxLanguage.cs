@@ -11,6 +11,8 @@ namespace ActiproSoftware.Text
 
         object GetService(Type serviceType);
 
+        void RegisterService<T>(T service) where T : class;
+
         T GetService<T>() where T : class;
 
         IEnumerable<T> GetServices<T>() where T : class;

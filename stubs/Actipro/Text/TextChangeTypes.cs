@@ -7,6 +7,8 @@ namespace ActiproSoftware.Text
         Typing,
         Paste,
         Replace,
-        Delete
+        Delete,
+        CommentLines,
+        UncommentLines
     }
 }

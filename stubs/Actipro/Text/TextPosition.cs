@@ -9,8 +9,17 @@ namespace ActiproSoftware.Text
             Character = character;
         }
 
+        public TextPosition(TextPosition position) : this(position.Line, position.Character)
+        {
+        }
+
         public int Line { get; }
 
         public int Character { get; }
+
+        /// <summary>
+        /// The line as shown to a user, from 1.
+        /// </summary>
+        public int DisplayLine => Line + 1;
     }
 }

@@ -1,4 +1,6 @@
 // Stand-in for ActiproSoftware.Text.TextRange: a range of offsets.
+using System;
+
 namespace ActiproSoftware.Text
 {
     public struct TextRange
@@ -12,6 +14,8 @@ namespace ActiproSoftware.Text
         public int StartOffset { get; }
 
         public int EndOffset { get; }
+
+        public int FirstOffset => Math.Min(StartOffset, EndOffset);
 
         public int Length => EndOffset - StartOffset;
     }

@@ -12,5 +12,13 @@ namespace ActiproSoftware.Text
         public ITextSnapshot Snapshot { get; }
 
         public TextRange TextRange { get; }
+
+        public int StartOffset => TextRange.StartOffset;
+
+        public int EndOffset => TextRange.EndOffset;
+
+        public ITextSnapshotLine StartLine => Snapshot.Lines[Snapshot.Lines.IndexOf(StartOffset)];
+
+        public TextPositionRange PositionRange => new TextPositionRange(((TextSnapshot)Snapshot).PositionAt(StartOffset), ((TextSnapshot)Snapshot).PositionAt(EndOffset));
     }
 }

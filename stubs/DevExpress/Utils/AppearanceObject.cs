@@ -11,6 +11,10 @@ namespace DevExpress.Utils
 
         public event EventHandler Changed;
 
+        public Color BackColor { get; set; }
+
+        public AppearanceOptions Options { get; } = new AppearanceOptions();
+
         public Color ForeColor
         {
             get { return _foreColor; }

@@ -11,7 +11,12 @@ namespace DevExpress.Utils
         private readonly ImageList _list = new ImageList { ColorDepth = ColorDepth.Depth32Bit };
         private ImageCollectionStreamer _imageStream;
 
-        public ImageCollection(IContainer container)
+        public ImageCollection()
+        {
+            Images = new Images(_list);
+        }
+
+        public ImageCollection(IContainer container) : this()
         {
             container.Add(this);
         }
@@ -28,7 +33,13 @@ namespace DevExpress.Utils
             }
         }
 
-        public ImageList.ImageCollection Images => _list.Images;
+        public Images Images { get; }
+
+        public Size ImageSize
+        {
+            get { return _list.ImageSize; }
+            set { _list.ImageSize = value; }
+        }
 
         public void BeginInit()
         {

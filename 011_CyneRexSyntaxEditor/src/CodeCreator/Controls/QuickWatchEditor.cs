@@ -12,8 +12,7 @@ namespace CyneRex.SyntaxEditor.CodeCreator.Controls
     using CodeCreator.Args;
     using DevExpress.XtraEditors;
     using MacrosEditor;
-    using Resource;
-    using Types;
+    using CyneRex.SyntaxEditor.Types;
 
     /// <summary>
     /// Single-line code box with a run button. Enter or a click raises OnQuickWatchExecute with the
@@ -80,7 +79,7 @@ namespace CyneRex.SyntaxEditor.CodeCreator.Controls
 
         [Bindable(true)]
         [Category("Основной редактор")]
-        public MacrosEditor.ZSyntaxEditor SyntaxEditor
+        public ZSyntaxEditor SyntaxEditor
         {
             get
             {

@@ -62,6 +62,7 @@ namespace CyneRex.SyntaxEditor.CodeCreator.Controls
 			this.editor.Scroll += new System.Windows.Forms.ScrollEventHandler(this.SyntaxEditor_Scroll);
 			this.editor.MouseClick += new System.Windows.Forms.MouseEventHandler(this.SyntaxEditor_MouseClick);
 			this.editor.MouseDown += new System.Windows.Forms.MouseEventHandler(this.SyntaxEditor_MouseDown);
+			this.editor.MouseDown += new System.Windows.Forms.MouseEventHandler(this.SyntaxEditor_ViewMouseDown);
 			this.editor.MouseLeave += new System.EventHandler(this.SyntaxEditor_MouseLeave);
 			this.editor.MouseHover += new System.EventHandler(this.SyntaxEditor_ViewMouseHover);
 			this.editor.MouseMove += new System.Windows.Forms.MouseEventHandler(this.SyntaxEditor_MouseMove);

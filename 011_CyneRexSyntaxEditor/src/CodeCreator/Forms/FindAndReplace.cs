@@ -495,7 +495,7 @@ namespace CyneRex.SyntaxEditor.CodeCreator.Forms
             // lists, so the host receives the text as typed.
             this.SetFindTextToOption();
             this.SetReplaceToOption();
-            this.OnFindAndReplaceAction?.Invoke(this, new FindAndReplaceActionArgs(this.Options, this.searchItem, SearchOperationType.Replace));
+            this.OnFindAndReplaceAction?.Invoke(this, new FindAndReplaceActionArgs(this.Options, this.searchItem, SearchOperationType.ReplaceNext));
         }
 
         private void ReplaceAll_Click(object sender, EventArgs e)

@@ -552,7 +552,7 @@ namespace CyneRex.SyntaxEditor.CodeEditor.Forms
             this.SetFindTextToOption();
             this.SetReplaceToOption();
             this.OnFindAndReplaceAction?.Invoke(this,
-                new FindAndReplaceActionArgs(this.Options, SearchItem.CurrentFile, SearchOperationType.Replace));
+                new FindAndReplaceActionArgs(this.Options, SearchItem.CurrentFile, SearchOperationType.ReplaceNext));
         }
 
         private void ReplaceAll_Click(object sender, EventArgs e)

@@ -59,5 +59,18 @@ namespace DevExpress.Utils.Svg
             _document.Draw(graphics);
             graphics.Restore(state);
         }
+
+        /// <summary>
+        /// The picture drawn on a bitmap of that size (its own size when empty).
+        /// </summary>
+        internal Bitmap ToBitmap(Size size)
+        {
+            if (size.IsEmpty)
+                size = new Size((int)Width, (int)Height);
+            Bitmap bitmap = new Bitmap(Math.Max(1, size.Width), Math.Max(1, size.Height));
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+                RenderToGraphics(graphics, null, Math.Min(size.Width / Width, size.Height / Height));
+            return bitmap;
+        }
     }
 }

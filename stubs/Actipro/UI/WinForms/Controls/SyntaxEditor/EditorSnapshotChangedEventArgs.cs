@@ -6,8 +6,9 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
 {
     public class EditorSnapshotChangedEventArgs : EventArgs
     {
-        internal EditorSnapshotChangedEventArgs(string typedText, int offset, int removedLength, int insertedLength)
+        internal EditorSnapshotChangedEventArgs(string typedText, int offset, int removedLength, int insertedLength, bool selectInserted)
         {
+            SelectInserted = selectInserted;
             TypedText = typedText;
             Offset = offset;
             RemovedLength = removedLength;
@@ -21,6 +22,8 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
         internal int RemovedLength { get; }
 
         internal int InsertedLength { get; }
+
+        internal bool SelectInserted { get; }
 
         /// <summary>
         /// Where an offset of the old text is in the new one; an offset inside the replaced text

@@ -3,6 +3,8 @@
 using System.Text;
 using ActiproSoftware.Text;
 using ActiproSoftware.Text.Undo;
+using ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Implementation;
+using ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Indicators;
 using ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Outlining;
 
 namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
@@ -11,13 +13,19 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
     {
         bool IsReadOnly { get; set; }
 
+        bool IsModified { get; set; }
+
         string FileName { get; set; }
 
         UndoHistory UndoHistory { get; }
 
+        IndicatorManager IndicatorManager { get; }
+
         OutliningMode OutliningMode { get; set; }
 
         OutliningManager OutliningManager { get; }
+
+        void ResetLanguage();
 
         void SetText(string text);
 
@@ -25,8 +33,14 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
 
         void LoadFile(string path, Encoding encoding);
 
+        void SaveFile(string path, LineTerminator lineTerminator);
+
+        void SaveFile(string path, Encoding encoding, LineTerminator lineTerminator);
+
         void InsertText(TextChangeTypes type, int offset, string text);
 
         void ReplaceText(TextChangeTypes type, TextRange textRange, string text);
+
+        void ReplaceText(TextChangeTypes type, TextRange textRange, string text, EditorViewTextChangeOptions options);
     }
 }

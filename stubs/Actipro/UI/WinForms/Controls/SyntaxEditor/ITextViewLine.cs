@@ -6,6 +6,8 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
 {
     public interface ITextViewLine
     {
+        TextPosition StartPosition { get; }
+
         TextPosition VisibleStartPosition { get; }
     }
 }

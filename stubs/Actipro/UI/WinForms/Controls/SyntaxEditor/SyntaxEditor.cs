@@ -1,11 +1,15 @@
 // Stand-in for ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.SyntaxEditor: a plain WinForms
-// text editor that draws its document itself, each token in the colour that the document
-// language's taggers and the highlighting style registry give it. The keyboard and mouse move the
-// caret and select; typing, Back, Delete, Ctrl+X/C/V (cut, copy, paste), Ctrl+Z/Y (undo, redo) and
-// Ctrl+A work as usual, and Ctrl+Space asks the language's completion provider for a list. Each
-// change of the text goes to the language's text change event sinks and raises DocumentTextChanged
-// and TextChanged. It has one view and WinForms scroll bars; no margins, split views, word wrap,
-// outlining, parsing or search overlay, whose settings are only kept.
+// text editor that draws its document itself, in a fixed-pitch font unless given another, each
+// token in the colour that the document language's taggers and the highlighting style registry
+// give it, and the document's indicators (breakpoints, current statement, marks) and the matches
+// of the view's highlighted search over it. The keyboard and mouse move the caret and select;
+// typing, Back, Delete, Ctrl+X/C/V (cut, copy, paste), Ctrl+Z/Y (undo, redo) and Ctrl+A work as
+// usual, and Ctrl+Space asks the language's completion provider for a list. Each change of the
+// text goes to the language's text change event sinks and raises DocumentTextChanged and
+// TextChanged. It has one view, WinForms scroll bars, the indicator, line number and selection
+// margins on the left (child controls that hand their mouse events on to the editor) and the
+// margins its margin factories make; no split views, word wrap, outlining, parsing or search
+// overlay, whose settings are only kept.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -19,15 +23,16 @@ using ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Highlighting;
 using ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Implementation;
 using ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.IntelliPrompt;
 using ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.IntelliPrompt.Implementation;
+using ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Margins;
+using ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Margins.Implementation;
+using ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Primitives;
 
 namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
 {
     public class SyntaxEditor : Control
     {
-        private const int TextLeft = 3;
-        private const int TextTop = 2;
-
         private readonly EditorView _view;
+        private readonly List<EditorViewMarginBase> _margins = new List<EditorViewMarginBase>();
         private readonly VScrollBar _verticalBar = new VScrollBar { Dock = DockStyle.Right, Cursor = Cursors.Default, Visible = false };
         private readonly HScrollBar _horizontalBar = new HScrollBar { Dock = DockStyle.Bottom, Cursor = Cursors.Default, Visible = false };
         private IEditorDocument _document;
@@ -44,21 +49,46 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
         private float _charWidth;
         private bool _selecting;
         private bool _keyHandled;
+        private bool _isLineNumberMarginVisible;
+        private bool _isIndicatorMarginVisible = true;
+        private bool _isSelectionMarginVisible = true;
+        private int _marginsLeft;
+        private int _marginsTop;
 
         public SyntaxEditor()
         {
             SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
             BackColor = SystemColors.Window;
+            Font = new Font(FontFamily.GenericMonospace, 9.75f);
             Cursor = Cursors.IBeam;
-            _verticalBar.Scroll += (sender, e) => ScrollTo(_scrollX, e.NewValue);
-            _horizontalBar.Scroll += (sender, e) => ScrollTo(e.NewValue, _scrollY);
+            _verticalBar.Scroll += (sender, e) =>
+            {
+                ScrollTo(_scrollX, e.NewValue);
+                Scroll?.Invoke(this, e);
+            };
+            _horizontalBar.Scroll += (sender, e) =>
+            {
+                ScrollTo(e.NewValue, _scrollY);
+                Scroll?.Invoke(this, e);
+            };
             Controls.Add(_verticalBar);
             Controls.Add(_horizontalBar);
             _view = new EditorView(this);
+            IntelliPrompt = new IntelliPromptManager(this);
+            ViewMarginFactories = new EditorViewMarginFactoryCollection(this);
+            AddMargins(new EditorViewMarginBase[] { new IndicatorMargin(_view), new LineNumberMargin(_view), new SelectionMargin(_view) });
             Document = new EditorDocument();
         }
 
         public event EventHandler<EditorSnapshotChangedEventArgs> DocumentTextChanged;
+
+        public event EventHandler<EditorSnapshotChangingEventArgs> DocumentTextChanging;
+
+        public event EventHandler<EditorDocumentLanguageChangedEventArgs> DocumentLanguageChanged;
+
+        public event EventHandler DocumentIsModifiedChanged;
+
+        public event ScrollEventHandler Scroll;
 
         /// <summary>
         /// Raised when a parser gives new data for the document; the stand-in has no parser.
@@ -78,10 +108,16 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
                 {
                     ((EditorDocument)_document).TextChanging -= OnDocumentTextChanging;
                     ((EditorDocument)_document).TextChanged -= OnDocumentTextChanged;
+                    ((EditorDocument)_document).LanguageChanged -= OnDocumentLanguageChanged;
+                    ((EditorDocument)_document).IsModifiedChanged -= OnDocumentIsModifiedChanged;
+                    _document.IndicatorManager.Changed -= OnIndicatorsChanged;
                 }
                 _document = value;
                 ((EditorDocument)_document).TextChanging += OnDocumentTextChanging;
                 ((EditorDocument)_document).TextChanged += OnDocumentTextChanged;
+                ((EditorDocument)_document).LanguageChanged += OnDocumentLanguageChanged;
+                ((EditorDocument)_document).IsModifiedChanged += OnDocumentIsModifiedChanged;
+                _document.IndicatorManager.Changed += OnIndicatorsChanged;
                 _view.Selection.Select(0, 0);
                 UpdateScrollBars();
             }
@@ -163,13 +199,45 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
 
         public WordWrapMode WordWrapMode { get; set; }
 
-        public bool IsLineNumberMarginVisible { get; set; }
+        public bool IsLineNumberMarginVisible
+        {
+            get { return _isLineNumberMarginVisible; }
+            set
+            {
+                _isLineNumberMarginVisible = value;
+                UpdateScrollBars();
+            }
+        }
 
         public bool IsOutliningMarginVisible { get; set; }
 
-        public bool IsIndicatorMarginVisible { get; set; } = true;
+        public bool IsIndicatorMarginVisible
+        {
+            get { return _isIndicatorMarginVisible; }
+            set
+            {
+                _isIndicatorMarginVisible = value;
+                UpdateScrollBars();
+            }
+        }
 
-        public bool IsSelectionMarginVisible { get; set; } = true;
+        public bool IsSelectionMarginVisible
+        {
+            get { return _isSelectionMarginVisible; }
+            set
+            {
+                _isSelectionMarginVisible = value;
+                UpdateScrollBars();
+            }
+        }
+
+        public bool IsSearchResultHighlightingEnabled { get; set; }
+
+        public IntelliPromptManager IntelliPrompt { get; }
+
+        public EditorViewMarginFactoryCollection ViewMarginFactories { get; }
+
+        internal IList<EditorViewMarginBase> Margins => _margins;
 
         internal CompletionSession Session { get; set; }
 
@@ -177,14 +245,18 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
 
         private TextSnapshot Snapshot => (TextSnapshot)_document.CurrentSnapshot;
 
-        private int LineHeight => Font.Height;
+        internal int LineHeight => Font.Height;
+
+        private int TextLeft => _marginsLeft + 3;
+
+        private int TextTop => _marginsTop + 2;
 
         private float CharWidth => _charWidth > 0 ? _charWidth : (_charWidth = TextRenderer.MeasureText(new string('M', 20), Font, Size.Empty, TextFormatFlags.NoPadding).Width / 20f);
 
         private Rectangle TextArea => new Rectangle(0, 0, ClientSize.Width - (_showsVerticalBar ? _verticalBar.Width : 0), ClientSize.Height - (_showsHorizontalBar ? _horizontalBar.Height : 0));
 
         /// <summary>
-        /// Draws the editor: background, selection, coloured text, caret and border.
+        /// Draws the editor: background, marked text, selection, coloured text, caret and border.
         /// </summary>
         public void Render(PaintEventArgs e)
         {
@@ -194,7 +266,7 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
             Color background = Enabled ? StyleColor("PlainText", false, BackColor) : BackColor;
             using (SolidBrush brush = new SolidBrush(background))
                 graphics.FillRectangle(brush, ClientRectangle);
-            Color[] colors = Classify(snapshot, foreground);
+            Color[] colors = Classify(snapshot, foreground, out Color[] backgrounds);
             TextRange selection = _view.Selection.TextRange;
             Color selectionColor = Focused ? StyleColor("SelectedText", false, SystemColors.Highlight) : StyleColor("InactiveSelectedText", false, SystemColors.ControlLight);
             float charWidth = CharWidth;
@@ -205,6 +277,16 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
                 int y = TextTop + line * LineHeight - _scrollY;
                 int selectionStart = Math.Max(start, selection.StartOffset), selectionEnd = Math.Min(end, selection.EndOffset);
                 bool lineEndSelected = selection.StartOffset <= end && selection.EndOffset > end;
+                for (int i = start, j; i < end; i = j)
+                {
+                    for (j = i + 1; j < end && backgrounds[j] == backgrounds[i]; j++)
+                    {
+                    }
+                    if (backgrounds[i].IsEmpty)
+                        continue;
+                    using (SolidBrush brush = new SolidBrush(backgrounds[i]))
+                        graphics.FillRectangle(brush, PointAt(i).X, y, PointAt(j).X - PointAt(i).X, LineHeight);
+                }
                 if (selectionStart < selectionEnd || lineEndSelected)
                 {
                     int left = PointAt(selectionStart).X, right = PointAt(selectionEnd).X + (lineEndSelected ? (int)charWidth : 0);
@@ -240,12 +322,49 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
             }
         }
 
+        /// <summary>
+        /// Where the mouse is: in a margin (at the start of the line beside it), in the text or
+        /// outside both.
+        /// </summary>
+        public IHitTestResult HitTest(Point location)
+        {
+            TextSnapshot snapshot = Snapshot;
+            IEditorViewMargin margin = _margins.FirstOrDefault(m => m.Visible && m.Bounds.Contains(location));
+            if (margin != null)
+            {
+                int line = LineAt(location.Y);
+                return new HitTestResult(HitTestResultType.ViewMargin, margin, snapshot.LineStart(line), new TextPosition(line, 0));
+            }
+            if (!TextArea.Contains(location))
+                return new HitTestResult(HitTestResultType.None, null, -1, new TextPosition(-1, -1));
+            int offset = OffsetAt(location);
+            return new HitTestResult(HitTestResultType.ViewTextArea, null, offset, snapshot.PositionAt(offset));
+        }
+
         internal IEnumerable<int> VisibleLines()
         {
             int first = Math.Max(0, (_scrollY - TextTop) / LineHeight);
             int last = Math.Min(Snapshot.LineCount - 1, (_scrollY + TextArea.Height - TextTop) / LineHeight);
             return Enumerable.Range(first, Math.Max(0, last - first + 1));
         }
+
+        internal int FullyVisibleLineCount => Math.Max(0, (TextArea.Height - TextTop) / LineHeight);
+
+        internal int LineTop(int line) => TextTop + line * LineHeight - _scrollY;
+
+        internal int LineAt(int y) => Math.Max(0, Math.Min(Snapshot.LineCount - 1, (y + _scrollY - TextTop) / LineHeight));
+
+        /// <summary>
+        /// Scrolls the line to the top, the middle or the bottom of the text area.
+        /// </summary>
+        internal void ScrollToLine(int line, TextViewVerticalAnchorPlacement placement)
+        {
+            int height = TextArea.Height - TextTop;
+            int offset = placement == TextViewVerticalAnchorPlacement.Center ? (height - LineHeight) / 2 : placement == TextViewVerticalAnchorPlacement.Bottom ? height - LineHeight : 0;
+            ScrollTo(_scrollX, line * LineHeight - offset);
+        }
+
+        internal void ScrollToDocumentEnd() => ScrollTo(_scrollX, _contentSize.Height);
 
         internal void ScrollToCaret()
         {
@@ -257,7 +376,7 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
         internal void OnSelectionChanged()
         {
             Session?.Update();
-            Invalidate();
+            Invalidate(true);
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -319,15 +438,20 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
             base.OnKeyUp(e);
         }
 
+        /// <summary>
+        /// A left click moves the caret to the point, in the margins to the start of the line, before
+        /// MouseDown is raised.
+        /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            base.OnMouseDown(e);
             Focus();
-            if (e.Button != MouseButtons.Left)
-                return;
-            int offset = OffsetAt(e.Location);
-            _view.Selection.Select((ModifierKeys & Keys.Shift) != 0 ? _view.Selection.AnchorOffset : offset, offset);
-            _selecting = true;
+            if (e.Button == MouseButtons.Left)
+            {
+                int offset = OffsetAt(e.Location);
+                _view.Selection.Select((ModifierKeys & Keys.Shift) != 0 ? _view.Selection.AnchorOffset : offset, offset);
+                _selecting = true;
+            }
+            base.OnMouseDown(e);
         }
 
         protected override void OnMouseMove(MouseEventArgs e)
@@ -466,13 +590,17 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
 
         private void OnDocumentTextChanging(object sender, EditorSnapshotChangingEventArgs e)
         {
+            DocumentTextChanging?.Invoke(this, e);
             foreach (IEditorDocumentTextChangeEventSink sink in _document.Language.GetServices<IEditorDocumentTextChangeEventSink>())
                 sink.NotifyDocumentTextChanging(this, e);
         }
 
         private void OnDocumentTextChanged(object sender, EditorSnapshotChangedEventArgs e)
         {
-            _view.Selection.Select(e.Adjust(_view.Selection.AnchorOffset), e.Adjust(_view.Selection.CaretOffset));
+            if (e.SelectInserted)
+                _view.Selection.Select(e.Offset, e.Offset + e.InsertedLength);
+            else
+                _view.Selection.Select(e.Adjust(_view.Selection.AnchorOffset), e.Adjust(_view.Selection.CaretOffset));
             UpdateScrollBars();
             DocumentTextChanged?.Invoke(this, e);
             foreach (IEditorDocumentTextChangeEventSink sink in _document.Language.GetServices<IEditorDocumentTextChangeEventSink>())
@@ -480,12 +608,34 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
             OnTextChanged(EventArgs.Empty);
         }
 
+        private void OnDocumentLanguageChanged(object sender, EditorDocumentLanguageChangedEventArgs e)
+        {
+            DocumentLanguageChanged?.Invoke(this, e);
+            Invalidate(true);
+        }
+
+        private void OnDocumentIsModifiedChanged(object sender, EventArgs e) => DocumentIsModifiedChanged?.Invoke(this, e);
+
+        private void OnIndicatorsChanged(object sender, EventArgs e) => Invalidate(true);
+
         /// <summary>
         /// The colour of each character: the foreground of the style of its token's classification
-        /// type, else the plain text colour.
+        /// type, else the plain text colour; then the colours of the indicators over it. The
+        /// backgrounds are the indicators' and the highlighted search matches'.
         /// </summary>
-        private Color[] Classify(TextSnapshot snapshot, Color foreground)
+        private Color[] Classify(TextSnapshot snapshot, Color foreground, out Color[] backgrounds)
         {
+            backgrounds = new Color[snapshot.Length];
+            EditorSearchOptions search = _view.HighlightedResultSearchOptions;
+            if (IsSearchResultHighlightingEnabled && !string.IsNullOrEmpty(search?.FindText))
+            {
+                Color highlight = StyleColor("FindMatchHighlight", false, Color.FromArgb(255, 214, 150));
+                foreach (System.Text.RegularExpressions.Match match in _view.Searcher.Matches(search))
+                {
+                    for (int i = match.Index; i < match.Index + match.Length; i++)
+                        backgrounds[i] = highlight;
+                }
+            }
             Color[] colors = Enumerable.Repeat(foreground, snapshot.Length).ToArray();
             foreach (ICodeDocumentTaggerProvider provider in _document.Language.GetServices<ICodeDocumentTaggerProvider>())
             {
@@ -499,33 +649,95 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
                         colors[i] = color;
                 }
             }
+            foreach (TagVersionRange<IndicatorClassificationTagBase> indicator in _document.IndicatorManager.ClassifyingRanges())
+            {
+                IHighlightingStyle style = _highlightingStyleRegistry[indicator.Tag.ClassificationType];
+                Color color = style == null || style.Foreground.IsEmpty ? indicator.Tag.DefaultForeground : style.Foreground;
+                Color back = style == null || style.Background.IsEmpty ? indicator.Tag.DefaultBackground : style.Background;
+                TextRange range = indicator.VersionRange.Translate(snapshot).TextRange;
+                for (int i = range.StartOffset; i < range.EndOffset; i++)
+                {
+                    colors[i] = color.IsEmpty ? colors[i] : color;
+                    backgrounds[i] = back.IsEmpty ? backgrounds[i] : back;
+                }
+            }
             return colors;
         }
 
-        private Color StyleColor(string key, bool foreground, Color defaultColor)
+        internal Color StyleColor(string key, bool foreground, Color defaultColor)
         {
             IHighlightingStyle style = _highlightingStyleRegistry[_highlightingStyleRegistry.ClassificationTypes.FirstOrDefault(type => type.Key == key)];
             Color color = style == null ? Color.Empty : foreground ? style.Foreground : style.Background;
             return color.IsEmpty ? defaultColor : color;
         }
 
-        private Point PointAt(int offset)
+        internal Point PointAt(int offset)
         {
             TextSnapshot snapshot = Snapshot;
             return new Point(TextLeft + (int)(snapshot.ColumnOf(offset) * CharWidth) - _scrollX, TextTop + snapshot.LineOf(offset) * LineHeight - _scrollY);
         }
 
-        private int OffsetAt(Point point)
+        internal int OffsetAt(Point point)
         {
             TextSnapshot snapshot = Snapshot;
             int line = Math.Max(0, Math.Min(snapshot.LineCount - 1, (point.Y + _scrollY - TextTop) / LineHeight));
             return snapshot.OffsetAt(line, (point.X + _scrollX - TextLeft) / CharWidth);
         }
 
+        internal void AddMargins(IEnumerable<IEditorViewMargin> margins)
+        {
+            foreach (EditorViewMarginBase margin in margins)
+            {
+                _margins.Add(margin);
+                Controls.Add(margin);
+            }
+            UpdateScrollBars();
+        }
+
+        internal void OnMarginMouseDown(MouseEventArgs e) => OnMouseDown(e);
+
+        internal void OnMarginMouseMove(MouseEventArgs e) => OnMouseMove(e);
+
+        internal void OnMarginMouseUp(MouseEventArgs e) => OnMouseUp(e);
+
+        /// <summary>
+        /// Places the visible margins: those on top one under the other across the editor, those
+        /// on the left side by side below them.
+        /// </summary>
+        private void LayoutMargins()
+        {
+            int width = ClientSize.Width - (_showsVerticalBar ? _verticalBar.Width : 0);
+            int height = ClientSize.Height - (_showsHorizontalBar ? _horizontalBar.Height : 0);
+            _marginsTop = 0;
+            _marginsLeft = 0;
+            using (Bitmap bitmap = new Bitmap(1, 1))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                foreach (EditorViewMarginBase margin in _margins)
+                {
+                    margin.Visible = margin.Visibility == Visibility.Visible;
+                    if (!margin.Visible)
+                        continue;
+                    Size size = margin.Measure(graphics, new Size(width, height));
+                    if (margin.Placement == EditorViewMarginPlacement.Top)
+                    {
+                        margin.Bounds = new Rectangle(0, _marginsTop, width, size.Height);
+                        _marginsTop += size.Height;
+                    }
+                }
+                foreach (EditorViewMarginBase margin in _margins.Where(m => m.Visible && m.Placement == EditorViewMarginPlacement.Left))
+                {
+                    margin.Bounds = new Rectangle(_marginsLeft, _marginsTop, margin.Measure(graphics, new Size(width, height)).Width, Math.Max(0, height - _marginsTop));
+                    _marginsLeft += margin.Width;
+                }
+            }
+        }
+
         private void UpdateScrollBars()
         {
             if (_document == null)
                 return;
+            LayoutMargins();
             TextSnapshot snapshot = Snapshot;
             _contentSize = new Size(TextLeft * 2 + (int)Math.Ceiling(snapshot.MaxColumns * CharWidth), TextTop * 2 + snapshot.LineCount * LineHeight);
             _showsVerticalBar = _isMultiLine && ShowsBar(_verticalScrollBarVisibility, _contentSize.Height > ClientSize.Height);
@@ -545,7 +757,7 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
             _scrollY = Math.Max(0, Math.Min(y, _contentSize.Height - area.Height));
             _horizontalBar.Value = Math.Min(_scrollX, _horizontalBar.Maximum);
             _verticalBar.Value = Math.Min(_scrollY, _verticalBar.Maximum);
-            Invalidate();
+            Invalidate(true);
         }
 
         private static bool ShowsBar(ScrollBarVisibility visibility, bool needed) => visibility == ScrollBarVisibility.Visible || visibility == ScrollBarVisibility.Auto && needed;

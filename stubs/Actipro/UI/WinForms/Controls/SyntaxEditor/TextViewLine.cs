@@ -8,9 +8,11 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
     {
         internal TextViewLine(int line)
         {
-            VisibleStartPosition = new TextPosition(line, 0);
+            StartPosition = new TextPosition(line, 0);
         }
 
-        public TextPosition VisibleStartPosition { get; }
+        public TextPosition StartPosition { get; }
+
+        public TextPosition VisibleStartPosition => StartPosition;
     }
 }

@@ -10,6 +10,13 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Implementation
     {
         public abstract IClassificationType ClassificationType { get; }
 
+        /// <summary>
+        /// The colours of the text it covers when the registry has no style for its type.
+        /// </summary>
+        internal virtual Color DefaultForeground => Color.Empty;
+
+        internal virtual Color DefaultBackground => Color.Empty;
+
         public virtual void DrawGlyph(TextViewDrawContext context, ITextViewLine viewLine, TagSnapshotRange<IIndicatorTag> tagRange, Rectangle bounds)
         {
         }

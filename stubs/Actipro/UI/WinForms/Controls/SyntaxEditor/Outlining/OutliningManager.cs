@@ -1,7 +1,8 @@
 // Stand-in for ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Outlining.IOutliningManager, which
 // keeps a document's collapsible regions. The stand-in editor makes no regions, so their tags
-// never change.
+// never change, and no region is collapsed to expand.
 using System;
+using ActiproSoftware.Text;
 using ActiproSoftware.Text.Tagging;
 
 namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Outlining
@@ -12,6 +13,10 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Outlining
         {
             add { }
             remove { }
+        }
+
+        public void EnsureExpanded(TextSnapshotOffset snapshotOffset)
+        {
         }
     }
 }

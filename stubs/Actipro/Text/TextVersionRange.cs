@@ -1,0 +1,34 @@
+// Stand-in for the version range class of ActiproSoftware.Text: a range that its owner moves with
+// each change of the document, so that it covers the same text.
+using System;
+using ActiproSoftware.UI.WinForms.Controls.SyntaxEditor;
+
+namespace ActiproSoftware.Text
+{
+    internal class TextVersionRange : ITextVersionRange
+    {
+        internal TextVersionRange(TextRange range)
+        {
+            Range = range;
+        }
+
+        internal TextRange Range { get; private set; }
+
+        public TextSnapshotRange Translate(ITextSnapshot snapshot)
+        {
+            int start = Math.Min(snapshot.Length, Range.StartOffset);
+            return new TextSnapshotRange(snapshot, new TextRange(start, Math.Max(start, Math.Min(snapshot.Length, Range.EndOffset))));
+        }
+
+        /// <summary>
+        /// Text inserted at the start goes before the range; text replaced from before the start to
+        /// inside the range leaves the range starting where the new text starts.
+        /// </summary>
+        internal void Adjust(EditorSnapshotChangedEventArgs e)
+        {
+            bool startReplaced = e.RemovedLength > 0 && Range.StartOffset >= e.Offset && Range.StartOffset < e.Offset + e.RemovedLength;
+            int start = startReplaced ? e.Offset : e.Adjust(Range.StartOffset);
+            Range = new TextRange(start, Math.Max(start, e.Adjust(Range.EndOffset)));
+        }
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for DevExpress.XtraEditors.Controls.EditorButtonCollection: the buttons of an editor.
+using System.Collections.Generic;
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public class EditorButtonCollection : List<EditorButton>
+    {
+    }
+}

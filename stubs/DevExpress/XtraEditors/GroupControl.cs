@@ -1,0 +1,17 @@
+// Stand-in for DevExpress.XtraEditors.GroupControl, a captioned panel: a WinForms GroupBox.
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors
+{
+    public class GroupControl : GroupBox, ISupportInitialize
+    {
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+    }
+}
