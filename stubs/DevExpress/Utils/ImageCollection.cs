@@ -13,9 +13,10 @@ namespace DevExpress.Utils
 
         public ImageCollection()
         {
+            Images = new Images(_list);
         }
 
-        public ImageCollection(IContainer container)
+        public ImageCollection(IContainer container) : this()
         {
             container.Add(this);
         }
@@ -32,7 +33,7 @@ namespace DevExpress.Utils
             }
         }
 
-        public ImageList.ImageCollection Images => _list.Images;
+        public Images Images { get; }
 
         public Size ImageSize
         {

@@ -9,6 +9,10 @@ namespace DevExpress.XtraBars
     {
         public string BarName { get; set; }
 
+        public int BarItemHorzIndent { get; set; }
+
+        public int BarItemVertIndent { get; set; }
+
         public BarCanDockStyle CanDockStyle { get; set; } = BarCanDockStyle.All;
 
         public int DockCol { get; set; }

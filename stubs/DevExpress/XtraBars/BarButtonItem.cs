@@ -3,5 +3,15 @@ namespace DevExpress.XtraBars
 {
     public class BarButtonItem : BarItem
     {
+        public BarButtonItem()
+        {
+        }
+
+        public BarButtonItem(BarManager manager, string caption, int imageIndex)
+        {
+            manager.Items.Add(this);
+            Caption = caption;
+            ImageIndex = imageIndex;
+        }
     }
 }

@@ -17,6 +17,11 @@ namespace DevExpress.XtraBars
             manager.Items.Add(this);
         }
 
+        public BarCheckItem(BarManager manager, bool check) : this(manager)
+        {
+            Checked = check;
+        }
+
         public event ItemClickEventHandler CheckedChanged;
 
         public bool Checked

@@ -1,5 +1,6 @@
 // Stand-in for DevExpress.XtraBars.BarItem, the base of a bar or menu command: shown as a
-// ToolStrip button in a bar and a menu item in a pop-up menu, each kept in step with it.
+// ToolStrip button in a bar and a menu item in a pop-up menu, each kept in step with it; a menu
+// item shows the item's shortcut beside it, a bar button with CaptionGlyph its caption too.
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -11,6 +12,7 @@ namespace DevExpress.XtraBars
         private readonly List<ToolStripItem> _views = new List<ToolStripItem>();
         private string _caption;
         private BarItemVisibility _visibility;
+        private bool _enabled = true;
 
         public event ItemClickEventHandler ItemClick;
 
@@ -42,6 +44,26 @@ namespace DevExpress.XtraBars
 
         public BarItemImageOptions ImageOptions { get; } = new BarItemImageOptions();
 
+        public int ImageIndex
+        {
+            get { return ImageOptions.ImageIndex; }
+            set { ImageOptions.ImageIndex = value; }
+        }
+
+        public bool Enabled
+        {
+            get { return _enabled; }
+            set
+            {
+                _enabled = value;
+                UpdateViews();
+            }
+        }
+
+        public BarShortcut ItemShortcut { get; set; }
+
+        public BarItemPaintStyle PaintStyle { get; set; }
+
         public BarManager Manager { get; internal set; }
 
         /// <summary>
@@ -58,7 +80,7 @@ namespace DevExpress.XtraBars
         {
             ToolStripItem view = inMenu ? new ToolStripMenuItem() : (ToolStripItem)new ToolStripButton();
             view.Image = ImageOptions.GetImage(Manager);
-            view.DisplayStyle = inMenu || view.Image == null ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Image;
+            view.DisplayStyle = inMenu || view.Image == null || PaintStyle == BarItemPaintStyle.CaptionGlyph ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Image;
             view.Click += (sender, e) => PerformClick();
             _views.Add(view);
             UpdateView(view);
@@ -77,6 +99,9 @@ namespace DevExpress.XtraBars
             view.Text = view.DisplayStyle == ToolStripItemDisplayStyle.Image ? null : _caption;
             view.ToolTipText = _caption;
             view.Visible = _visibility != BarItemVisibility.Never;
+            view.Enabled = _enabled;
+            if (view is ToolStripMenuItem menuItem && ItemShortcut != null)
+                menuItem.ShortcutKeyDisplayString = new KeysConverter().ConvertToString(ItemShortcut.Key);
         }
     }
 }

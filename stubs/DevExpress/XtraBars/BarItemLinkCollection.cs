@@ -11,5 +11,12 @@ namespace DevExpress.XtraBars
             Add(link);
             return link;
         }
+
+        public BarItemLink Insert(int index, BarItem item)
+        {
+            BarItemLink link = new BarItemLink(item, false);
+            Insert(index, link);
+            return link;
+        }
     }
 }

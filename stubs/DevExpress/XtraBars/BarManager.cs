@@ -37,9 +37,15 @@ namespace DevExpress.XtraBars
 
         public BarItemCollection Items { get; }
 
+        public Bar MainMenu { get; set; }
+
+        public BarAndDockingController Controller { get; set; }
+
         public int MaxItemId { get; set; }
 
         public bool UseF10KeyForMenu { get; set; } = true;
+
+        public bool UseAltKeyForMenu { get; set; } = true;
 
         public void BeginInit()
         {

@@ -1,5 +1,7 @@
 // Stand-in for DevExpress.XtraBars.PopupMenu, a context menu of bar items: shown as a WinForms
-// ContextMenuStrip made from its links at each ShowPopup.
+// ContextMenuStrip made from its links at each ShowPopup, raising Popup when it opens and CloseUp
+// when it closes.
+using System;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Drawing;
@@ -19,6 +21,10 @@ namespace DevExpress.XtraBars
         {
             container.Add(this);
         }
+
+        public event EventHandler Popup;
+
+        public event EventHandler CloseUp;
 
         public BarManager Manager { get; set; }
 
@@ -58,6 +64,8 @@ namespace DevExpress.XtraBars
                 link.View = link.Item.CreateView(true);
                 _menu.Items.Add(link.View);
             }
+            _menu.Opened += (sender, e) => Popup?.Invoke(this, EventArgs.Empty);
+            _menu.Closed += (sender, e) => CloseUp?.Invoke(this, EventArgs.Empty);
             _menu.Show(point);
         }
 

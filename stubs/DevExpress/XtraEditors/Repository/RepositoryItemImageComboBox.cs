@@ -7,7 +7,7 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemImageComboBox : RepositoryItem
     {
-        public List<EditorButton> Buttons { get; } = new List<EditorButton>();
+        public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
 
         public List<ImageComboBoxItem> Items { get; } = new List<ImageComboBoxItem>();
 
