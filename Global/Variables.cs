@@ -30,6 +30,11 @@ namespace Global
         public static string Locale { get; set; }
 
         /// <summary>
+        /// Ответ сервера обновлений о последней версии, если он уже получен: тогда он не запрашивается снова.
+        /// </summary>
+        public static string UpdatesInfo;
+
+        /// <summary>
         /// Папка программы, без завершающего разделителя.
         /// </summary>
         public static string StartupPath

@@ -12,11 +12,12 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using Global;
 using Global.Config;
-using Global.CyneRex.Json;
-using Global.CyneRex.Json.Linq;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using NLog;
 using CyneRex.ProductUpdater.Controls;
 using CyneRex.ProductUpdater.Properties;
+using SettingsManager = Global.SettingsManager;
 
 namespace CyneRex.ProductUpdater
 {
@@ -57,6 +58,8 @@ namespace CyneRex.ProductUpdater
 		}
 
 		public static ProductUpdateManager Instance => _instance.Value;
+
+		internal static Uri UserArea => new Uri(GlobalSettings.Settings.ReadSetting<string>("ProductUpdater", "Servers", "UserArea", "https://userarea.example/", false));
 
 		public Form OwnerForm { get; set; }
 
@@ -100,7 +103,7 @@ namespace CyneRex.ProductUpdater
 					var query = $"/LastVersion.aspx?saleId={saleId}&version={_currentVersion}&p=2";
 					using (var client = new HttpClient())
 					{
-						client.BaseAddress = new Uri("https://userarea.example/");
+						client.BaseAddress = UserArea;
 						client.Timeout = TimeSpan.FromSeconds(30);
 						var responseString = await (await client.GetAsync(query)).Content.ReadAsStringAsync();
 						UpdateControl(responseString);
@@ -185,7 +188,7 @@ namespace CyneRex.ProductUpdater
 				{
 					using (var client = new HttpClient())
 					{
-						client.BaseAddress = new Uri("https://userarea.example/");
+						client.BaseAddress = UserArea;
 						client.Timeout = TimeSpan.FromSeconds(30);
 						FormUrlEncodedContent content = new FormUrlEncodedContent(new[]
 						{
@@ -679,7 +682,7 @@ namespace CyneRex.ProductUpdater
 					return;
 				}
 
-				var tempFile = new FileInfo(Path.Combine(UpdateDataFolder, Filename.Replace(".exe", ".dnwld")));
+				var tempFile = new FileInfo(Path.Combine(UpdateDataFolder, Filename.Replace(".exe", ".dwnld")));
 				while(IsFileLocked(tempFile))
 				{
 					Thread.Sleep(1000);
