@@ -10,6 +10,11 @@ namespace Global.SettingsManager
     public static class SettingsLocation
     {
         /// <summary>
+        /// Папка данных продукта: папка настроек (<see cref="SettingsLocationManager.BaseLocation"/>).
+        /// </summary>
+        public static string AppDataFolder => SettingsLocationManager.Instance.BaseLocation;
+
+        /// <summary>
         /// Папка настроек программы продукта: &lt;ApplicationData&gt;/CyneRex/&lt;продукт&gt;/&lt;major&gt;/&lt;программа&gt;.
         /// </summary>
         public static string GetSettingsLocation(Products product, int majorVersion, Components component)
