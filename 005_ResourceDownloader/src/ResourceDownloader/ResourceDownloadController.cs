@@ -8,6 +8,7 @@ using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
 using CommonTypes;
+using CyneRex.InterfacesLibrary.Enums.Http;
 using Gecko;
 using Gecko.Interfaces;
 using Global.Browser;

@@ -12,6 +12,22 @@ namespace Global.Browser
         public HttpClientSettings HttpClientSetting { get; set; }
 
         /// <summary>
+        /// Номер запроса, который даёт ему исполнитель.
+        /// </summary>
+        public int Index { get; set; }
+
+        public string TargetAddress { get; set; }
+
+        /// <summary>
+        /// Время на запрос, мс.
+        /// </summary>
+        public int Timeout { get; set; }
+
+        public ResponceType Responce { get; set; }
+
+        public bool NeedReturnResultBytes { get; set; }
+
+        /// <summary>
         /// Не передавать хосту уведомления монитора трафика.
         /// </summary>
         public bool IgnoreObserverEvents { get; set; }

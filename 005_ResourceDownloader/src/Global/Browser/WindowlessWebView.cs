@@ -1,0 +1,6 @@
+namespace Global.Browser
+{
+	public class WindowlessWebView
+	{
+	}
+}

@@ -1,0 +1,6 @@
+using System.Runtime.InteropServices;
+
+[ComVisible(true)]
+public class PromptProvider
+{
+}

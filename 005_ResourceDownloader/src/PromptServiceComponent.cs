@@ -1,0 +1,5 @@
+using Gecko.Interfaces;
+
+public sealed class PromptServiceComponent : nsIFactory
+{
+}
