@@ -41,12 +41,12 @@ internal sealed class DownloadJob
 
 	public string cm()
 	{
-		return body;
+		return response;
 	}
 
 	public string cn()
 	{
-		return response;
+		return body;
 	}
 
 	public byte[] ft()

@@ -62,15 +62,17 @@ namespace ResourceDownloader.Tests
         }
 
         [Fact]
-        public void Download_ErrorStatusKeepsResponse_TimeoutGivesEmptyResult()
+        public void Download_ErrorStatusKeepsBody_TimeoutGivesEmptyResult()
         {
-            Result(_controller.Download(Data("/missing", false)), out string text, out byte[] bytes, out int code, out bool timeout);
-            Assert.EndsWith("\r\n\r\nnone", text);
+            var data = Data("/missing", false);
+            data.Responce = ResponceType.RespObserve;
+            Result(_controller.Download(data), out string text, out byte[] bytes, out int code, out bool timeout);
+            Assert.Equal("none", text);
             Assert.Null(bytes);
             Assert.Equal(404, code);
             Assert.False(timeout);
 
-            var data = Data("/hold", true);
+            data = Data("/hold", true);
             data.Timeout = 300;
             Result(_controller.Download(data), out text, out bytes, out code, out timeout);
             Assert.Equal(string.Empty, text);
