@@ -21,6 +21,14 @@ namespace CyneRex.InterfacesLibrary.Enums.Http
         /// <summary>
         /// Заголовки и тело; байты - заголовки и тело.
         /// </summary>
-        UnicodeString
+        UnicodeString,
+        /// <summary>
+        /// Тело ответа, без текста ошибки.
+        /// </summary>
+        RespObserve,
+        /// <summary>
+        /// Текст ошибки и тело ответа.
+        /// </summary>
+        RespFailObserve
     }
 }

@@ -12,6 +12,11 @@ namespace Global.Browser
         public HttpClientSettings HttpClientSetting { get; set; }
 
         /// <summary>
+        /// Номер запроса, который даёт ему исполнитель.
+        /// </summary>
+        public int Index { get; set; }
+
+        /// <summary>
         /// Поток вызывающего: соединения исполнителя держатся по потокам.
         /// </summary>
         public int ThreadId { get; set; }
