@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -31,25 +32,23 @@ namespace CyneRex.GlobalControls.Tests
 
         /// <summary>
         /// InitThemes reads the entry assembly's version, which the test host lacks: it runs as the
-        /// entry assembly of its own application domain, which answers the applied macros keyword colour.
+        /// entry assembly of its own process, which prints the applied macros keyword colour.
         /// </summary>
-        public static int Main(string[] args)
+        public static void Main(string[] args)
         {
             ThemeVariables.IsDarkMode = args[0] == "dark";
             SyntaxEditorHelper.InitThemes();
-            return AmbientHighlightingStyleRegistry.Instance[AmbientHighlightingStyleRegistry.Instance.ClassificationTypes.First(type => type.Key == "MacrosKeyword")].Foreground.ToArgb();
+            Console.Write(AmbientHighlightingStyleRegistry.Instance[AmbientHighlightingStyleRegistry.Instance.ClassificationTypes.First(type => type.Key == "MacrosKeyword")].Foreground.ToArgb());
         }
 
         private static int InitThemes(string mode)
         {
-            AppDomain domain = AppDomain.CreateDomain("InitThemes", null, AppDomain.CurrentDomain.SetupInformation);
-            try
+            var start = new ProcessStartInfo("mono", $"\"{new Uri(typeof(SyntaxEditorHelperTests).Assembly.CodeBase).LocalPath}\" {mode}") { UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process process = Process.Start(start))
             {
-                return domain.ExecuteAssembly(typeof(SyntaxEditorHelperTests).Assembly.Location, new[] { mode });
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
+                string colour = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return int.Parse(colour);
             }
         }
 
