@@ -591,12 +591,16 @@ namespace CyneRex.ProductUpdater
 			{
 				stream = file.Open(FileMode.Open, FileAccess.ReadWrite, FileShare.None);
 			}
+			catch (FileNotFoundException)
+			{
+				//the file does not exist (has already been processed)
+				return false;
+			}
 			catch (IOException)
 			{
 				//the file is unavailable because it is:
 				//still being written to
 				//or being processed by another thread
-				//or does not exist (has already been processed)
 				return true;
 			}
 			finally
