@@ -235,7 +235,7 @@ namespace CyneRex.Macros
             // The rejoin always uses the newline separator, even when the entries came from a
             // split on a custom block separator, so removing a block also changes the separators
             // of the blocks left.
-            string newTxt = string.Join(Environment.NewLine, list);
+            string newTxt = string.Join("\r\n", list);
             // The stream is cut to zero first so that a shorter text leaves no old bytes at the
             // end.
             fs.SetLength(0);
@@ -261,7 +261,7 @@ namespace CyneRex.Macros
                 // list throws.
                 list.RemoveAt(line);
             }
-            string newTxt = string.Join(Environment.NewLine, list);
+            string newTxt = string.Join("\r\n", list);
             fs.SetLength(0);
             fs.Seek(0, SeekOrigin.Begin);
             byte[] info = Encoding.UTF8.GetBytes(newTxt);

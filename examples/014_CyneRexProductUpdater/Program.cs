@@ -16,7 +16,7 @@ using UserArea;
 // (and its picture and links) from the update-server stand-in on 127.0.0.1, points the setting
 // ProductUpdater/Servers/UserArea at it and shows a main window with the update bar. Each window
 // is answered after the given seconds: Download in the updater, Later in the install prompt, OK
-// in the message; then the main window closes.
+// in the message; then the main window closes, as it does after them when no update is offered.
 internal static class Program
 {
     [STAThread]
@@ -49,7 +49,12 @@ internal static class Program
             var updater = ProductUpdateManager.Instance;
             updater.OwnerForm = main;
             updater.Info = info;
-            updater.VersionInfoChecked += (sender, e) => Console.WriteLine($"Checked: current version {updater.CurrentVersion}, updates of {e.UpdatesDate:yyyy-MM-dd}");
+            var versionChecked = false;
+            updater.VersionInfoChecked += (sender, e) =>
+            {
+                versionChecked = true;
+                Console.WriteLine($"Checked: current version {updater.CurrentVersion}, updates of {e.UpdatesDate:yyyy-MM-dd}");
+            };
             updater.ReadyToShow = () => main.BeginInvoke(new Action(updater.MaybeShowForm));
             main.Shown += updater.MaybeDeleteUpdateFile;
             main.FormClosing += (sender, e) => updater.Dispose();
@@ -58,7 +63,7 @@ internal static class Program
             var timer = new Timer { Interval = int.Parse(args[1]) * 1000 };
             timer.Tick += (sender, e) =>
             {
-                if (answers.Count == 0)
+                if (answers.Count == 0 || versionChecked && updater.NewVersion == null)
                 {
                     // Mono leaves the owner disabled when a modal form is hidden to open another (README).
                     main.Enabled = true;
@@ -76,7 +81,8 @@ internal static class Program
             timer.Start();
             updater.Init(Products.ZennoDroid, "1");
             Application.Run(main);
-            Console.WriteLine($"{updater.Filename}: {File.Exists(Path.Combine(SettingsLocation.AppDataFolder, "Update", updater.Filename))}");
+            if (updater.Filename != null)
+                Console.WriteLine($"{updater.Filename}: {File.Exists(Path.Combine(SettingsLocation.AppDataFolder, "Update", updater.Filename))}");
         }
     }
 }

@@ -36,15 +36,17 @@ public class FileSystemTests : IDisposable
     [Fact]
     public void TakenLinesAndBlocksAreRemovedAndAnEmptiedFileDeleted()
     {
-        string path = Lines("one", "two", "three");
-        Assert.Equal("three,one", string.Join(",", FileSystem.FileGetLines(path, "2,0", true)));
-        Assert.Equal("two", File.ReadAllText(path));
+        string path = Lines("one", "two", "three", "four");
+        Assert.Equal("four,one", string.Join(",", FileSystem.FileGetLines(path, "3,0", true)));
+        Assert.Equal("two\r\nthree", File.ReadAllText(path));
         Assert.Equal("two", FileSystem.FileGetLine(path, "0", true));
+        Assert.Equal("1", FileSystem.FileCountOfLines(path));
+        Assert.Equal("three", FileSystem.FileGetLine(path, "0", true));
         Assert.False(File.Exists(path));
 
         path = Lines("a;b;c");
         Assert.Equal("b", FileSystem.FileGetBlock(path, ";", "1", true));
-        Assert.Equal("a\r\nc", File.ReadAllText(path).Replace(Environment.NewLine, "\r\n"));
+        Assert.Equal("a\r\nc", File.ReadAllText(path));
     }
 
     [Fact]

@@ -151,6 +151,38 @@ namespace CyneRex.SyntaxEditor.Tests
         }
 
         [Fact]
+        public void SnippetMenuListsTheSnippetFolderAndInsertsTheChosenOne()
+        {
+            string folder = Path.Combine(Application.StartupPath, "CodeEditor", "Snippets", "C#");
+            Directory.CreateDirectory(folder);
+            try
+            {
+                File.WriteAllText(Path.Combine(folder, "a.snippet"), "<CodeSnippet><Title>forloop</Title><Code>for (;;) { }$end$</Code></CodeSnippet>");
+                File.WriteAllText(Path.Combine(folder, "b.snippet"), "<CodeSnippet><Title>tryblock</Title><Code>try { } finally { }</Code></CodeSnippet>");
+                using (Form form = new Form())
+                using (TextEditor editor = new TextEditor(new TextEditorSettings()) { Language = Language.CSharpAddon })
+                {
+                    form.Controls.Add(editor);
+                    editor.Text = "x();\n";
+                    editor.SyntaxEditor.CaretOffset = editor.Text.Length;
+                    Click(editor.SyntaxEditor, MouseButtons.Right, new Point(200, 5));
+                    ContextMenuStrip strip = Field<ContextMenuStrip>(Field<DevExpress.XtraBars.PopupMenu>(editor, "popupMenu"), "_menu");
+                    strip.Items.Cast<ToolStripItem>().Single(item => item.Text == "Вставить фрагмент").PerformClick();
+                    strip.Close();
+                    ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.IntelliPrompt.Implementation.CompletionSession session = editor.SyntaxEditor.ActiveView.IntelliPrompt.Sessions.Single();
+                    Assert.Equal("forloop,tryblock", string.Join(",", session.Items.Select(item => item.Text)));
+                    Press(editor.SyntaxEditor, Keys.Down);
+                    Press(editor.SyntaxEditor, Keys.Return);
+                    Assert.Equal("x();\ntry { } finally { }", editor.Text);
+                }
+            }
+            finally
+            {
+                Directory.Delete(Path.Combine(Application.StartupPath, "CodeEditor"), true);
+            }
+        }
+
+        [Fact]
         public void QuickWatchEditorRaisesItsTextOnEnter()
         {
             using (QuickWatchEditor editor = new QuickWatchEditor { Language = Language.CSharpAddon })

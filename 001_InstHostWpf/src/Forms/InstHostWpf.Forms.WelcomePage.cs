@@ -16,11 +16,25 @@ using SupportLib;
 
 namespace InstHostWpf.Forms
 {
-	public partial class WelcomePage : Page, IPage
+	public class WelcomePage : Page, IPage, IComponentConnector
 	{
 		private PageControl control;
 
 		private PageName id;
+
+		internal Button Button1;
+
+		internal TextBlock productNameLabel;
+
+		internal TextBlock productInfoLabel;
+
+		internal CheckBox licenseAgree;
+
+		internal Run LicenseRun;
+
+		internal Hyperlink LicenseLink;
+
+		private bool _contentLoaded;
 
 		public WelcomePage()
 		{
@@ -159,6 +173,53 @@ namespace InstHostWpf.Forms
 		private void LicenseAgree_OnChecked(object sender, RoutedEventArgs e)
 		{
 			Button1.IsEnabled = licenseAgree.IsChecked == true;
+		}
+
+		[DebuggerNonUserCode]
+		[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+		public void InitializeComponent()
+		{
+			if (!_contentLoaded)
+			{
+				_contentLoaded = true;
+				Uri resourceLocator = new Uri(ResourceStrings.GetString(-204812914), UriKind.Relative);
+				Application.LoadComponent(this, resourceLocator);
+			}
+		}
+
+		[DebuggerNonUserCode]
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+		void IComponentConnector.Connect(int connectionId, object target)
+		{
+			switch (connectionId)
+			{
+			case 1:
+				Button1 = (Button)target;
+				Button1.Click += Button1_Click;
+				break;
+			case 2:
+				productNameLabel = (TextBlock)target;
+				break;
+			case 3:
+				productInfoLabel = (TextBlock)target;
+				break;
+			case 4:
+				licenseAgree = (CheckBox)target;
+				licenseAgree.Checked += LicenseAgree_OnChecked;
+				licenseAgree.Unchecked += LicenseAgree_OnChecked;
+				break;
+			case 5:
+				LicenseRun = (Run)target;
+				break;
+			case 6:
+				LicenseLink = (Hyperlink)target;
+				LicenseLink.Click += Hyperlink_Click;
+				break;
+			default:
+				_contentLoaded = true;
+				break;
+			}
 		}
 	}
 }

@@ -105,7 +105,7 @@ namespace CyneRex.SyntaxEditor.CodeCreator.Controls
 				// the document language raises Editor_DocumentLanguageChanged, and that handler
 				// attaches this folder to the new C# language. The folder is reloaded on every
 				// language change, whatever the language.
-				this.cSharpCodeSnippetFolder = ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.IntelliPrompt.Implementation.CodeSnippetFolder.LoadFrom(Path.Combine(Application.StartupPath, this.EditorPath, "\\Snippets\\C#"), "C#");
+				this.cSharpCodeSnippetFolder = ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.IntelliPrompt.Implementation.CodeSnippetFolder.LoadFrom(Path.Combine(Application.StartupPath, this.EditorPath, "Snippets\\C#"), "C#");
 				this.LoadLanguageDefinition();
 				// The type and member navigation list above the editor is hidden only for Php.
 				// Every other language, None included, keeps it visible.
