@@ -11,7 +11,7 @@ internal static class Program
         CodeType type = (CodeType)Enum.Parse(typeof(CodeType), args[0]);
         string code = ExecutionPartOfCode.FullCode(ExecutionPartOfCode.HeaderOfCode(args[1], type), args[2], ExecutionPartOfCode.FooterOfCode(type), true);
         Console.WriteLine(code);
-        Console.WriteLine("user code starts at line {0}", ExecutionPartOfCode.GetHeaderTextLinesCount(code));
+        Console.WriteLine("user code starts at row {0} (zero-based)", ExecutionPartOfCode.GetHeaderTextLinesCount(code));
         if (args.Length < 4)
             return;
 

@@ -163,8 +163,12 @@ namespace CyneRex.SyntaxEditor.Tests
 
                 editor.Language = Language.CSharpAddon;
                 editor.Text = "class A {\nvoid M() { // {\nx(\"}\");\n}\n}";
+                editor.Breakpoints = new List<int> { 2 };
                 Press(syntaxEditor, Keys.Control | Keys.M);
                 Assert.Equal("class A\n{\n\tvoid M() { // {\n\t\tx(\"}\");\n\t}\n}", editor.Text);
+                Assert.Equal("3", string.Join(",", editor.Breakpoints));
+                ActiproSoftware.Text.TextSnapshotRange breakpoint = syntaxEditor.Document.IndicatorManager.Breakpoints.GetInstances().Single().VersionRange.Translate(syntaxEditor.Document.CurrentSnapshot);
+                Assert.Equal("x(\"}\");", editor.Text.Substring(breakpoint.StartOffset, breakpoint.EndOffset - breakpoint.StartOffset));
             }
         }
 

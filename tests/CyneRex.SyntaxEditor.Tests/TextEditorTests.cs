@@ -38,10 +38,16 @@ namespace CyneRex.SyntaxEditor.Tests
                     editor.SyntaxEditor.CaretOffset = 0;
                     editor.SetTextToCaret("y();\n");
                     Assert.True(editor.Modified);
+                    editor.SelectText(2);
+                    editor.ToggleBookmark();
                     editor.SaveToFile(Path.Combine(folder, "out.cs"));
                     Assert.False(editor.Modified);
                     Assert.Equal("True,False", string.Join(",", modified));
                     Assert.Equal(Encoding.UTF8.GetPreamble().Concat(Encoding.UTF8.GetBytes("y();\r\n// Привет\r\nx();")), File.ReadAllBytes(Path.Combine(folder, "out.cs")));
+                    editor.FileName = Path.Combine(folder, "out.cs");
+                    editor.SyntaxEditor.CaretOffset = 0;
+                    editor.GoToNextBookmark();
+                    Assert.Equal(2, editor.CurrentLine);
                 }
             }
             finally

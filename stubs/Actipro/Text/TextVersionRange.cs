@@ -21,14 +21,15 @@ namespace ActiproSoftware.Text
         }
 
         /// <summary>
-        /// Text inserted at the start goes before the range; text replaced from before the start to
-        /// inside the range leaves the range starting where the new text starts.
+        /// Text inserted at the start goes before the range; an end or start inside replaced text
+        /// follows that text into the new one.
         /// </summary>
         internal void Adjust(EditorSnapshotChangedEventArgs e)
         {
             bool startReplaced = e.RemovedLength > 0 && Range.StartOffset >= e.Offset && Range.StartOffset < e.Offset + e.RemovedLength;
-            int start = startReplaced ? e.Offset : e.Adjust(Range.StartOffset);
-            Range = new TextRange(start, Math.Max(start, e.Adjust(Range.EndOffset)));
+            bool endReplaced = Range.EndOffset > e.Offset && Range.EndOffset < e.Offset + e.RemovedLength;
+            int start = startReplaced ? e.Follow(Range.StartOffset, false) : e.Adjust(Range.StartOffset);
+            Range = new TextRange(start, Math.Max(start, endReplaced ? e.Follow(Range.EndOffset, true) : e.Adjust(Range.EndOffset)));
         }
     }
 }

@@ -141,7 +141,7 @@ namespace ActiproSoftware.Text.Implementation
             _snapshot = new TextSnapshot(this, _language, _snapshot.Text.Remove(offset, length).Insert(offset, text), _snapshot.HeaderText, _snapshot.FooterText);
             if (keepInUndo)
                 UndoHistory.Add(offset, removed, text);
-            TextChanged?.Invoke(this, new EditorSnapshotChangedEventArgs(typedText, offset, length, text.Length, selectInserted));
+            TextChanged?.Invoke(this, new EditorSnapshotChangedEventArgs(typedText, offset, removed, text, selectInserted));
             IsModified |= modifies;
         }
     }
