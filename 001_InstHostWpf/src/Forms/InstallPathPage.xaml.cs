@@ -131,10 +131,10 @@ namespace InstHostWpf.Forms
 
                         foreach (var versionSubKey in versionSubKeys)
                         {
-                            // A null Location still yields "\\", so the existence check runs
-                            // against the drive root.
-                            var locationPath = versionSubKey?.GetValue(@"Location")?.ToString() + $"\\";
-                            if (Directory.Exists(locationPath))
+                            // A key without a Location value holds no folder to check.
+                            var location = versionSubKey?.GetValue(@"Location")?.ToString();
+                            var locationPath = location + $"\\";
+                            if (!string.IsNullOrEmpty(location) && Directory.Exists(locationPath))
                             {
                                 if (Directory.GetFiles(locationPath, $"*.dll", SearchOption.AllDirectories).Length > 0)
                                 {
