@@ -105,7 +105,7 @@ namespace InstHostWpf.Forms
                 Logger.Write("Can not start user product!", ex);
             }
             // Always reached, whether the launch succeeded, failed or was skipped.
-            control.ExitWithError();
+            Environment.Exit(0);
         }
 
         /// <summary>
