@@ -164,7 +164,12 @@ namespace InstHostWpf.Services
 								}
 								else
 								{
-									ProductDescription updatedProduct = SilentInstallerService.GetUpdatedProduct(OtherProducts, new Version(instruction.ProductDescription.Version), out var status, out var pageName);
+									string productVersion = instruction.ProductDescription.Version;
+									if (productVersion.Contains(ResourceStrings.GetString(-204815320)))
+									{
+										productVersion = productVersion.Substring(0, productVersion.IndexOf(ResourceStrings.GetString(-204815320)));
+									}
+									ProductDescription updatedProduct = SilentInstallerService.GetUpdatedProduct(OtherProducts, new Version(productVersion), out var status, out var pageName);
 									if (!SilentInstallerService.HasError)
 									{
 										instruction.Status = status;
