@@ -59,11 +59,10 @@ namespace InstHostWpf.Services
 
                 var isAdmInside = false;
                 // A one-word name that starts with "adm" but is longer may carry its type after
-                // the first ten characters; Substring(10) throws for names shorter than ten, which
-                // the catch turns into an empty link.
+                // the three-letter prefix.
                 if (productNames.Length == 1 && app.StartsWith("adm") && app != "adm")
                 {
-                    var calcAppType = app.Substring(10);
+                    var calcAppType = app.Substring(3);
                     if (IsValidAppType(calcAppType))
                     {
                         app = "adm";
