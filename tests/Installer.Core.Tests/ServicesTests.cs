@@ -58,7 +58,7 @@ namespace Installer.Core.Tests
                 service.Path = folder;
                 Assert.Equal(PathState.FolderNotFound, service.CurrentPathState);
                 Assert.True(service.CreateFolder());
-                Assert.Equal(PathState.Correct, service.CurrentPathState);
+                Assert.Equal(PathState.NotEnoughMemory, service.CurrentPathState);
                 Assert.True(Directory.Exists(folder));
 
                 service.Path = folder;

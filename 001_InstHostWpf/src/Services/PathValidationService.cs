@@ -49,7 +49,7 @@ namespace InstHostWpf.Services
             try
             {
                 Directory.CreateDirectory(Path);
-                CurrentPathState = PathState.Correct;
+                CurrentPathState = IsEnoughMemory() ? PathState.Correct : PathState.NotEnoughMemory;
                 return true;
             }
             catch (Exception ex)
