@@ -37,8 +37,8 @@ namespace ServerGecko.Empties {
 				public int BoundingClientRectHeight { get; private set; }
 				public int BoundingClientRectWidth { get; private set; }
 				/// <summary>
-				/// IsNull is never set and stays false, so callers testing IsNull will treat this
-				/// element as present.
+				/// IsNull is set to true in the constructor, so callers testing IsNull will treat this
+				/// element as missing.
 				/// </summary>
 				public bool IsNull { get; private set; }
 				public bool IsContentEditable { get; set; }
@@ -53,6 +53,7 @@ namespace ServerGecko.Empties {
 				/// </summary>
 				public EmptyElement(){
 					this.Id = Guid.NewGuid().ToString();
+					this.IsNull = true;
 				}
 				public void DragDrop(IHtmlElement toElement, int dragX, int dragY, int dropX, int dropY) {
 				}

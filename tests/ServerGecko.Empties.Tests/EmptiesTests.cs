@@ -44,7 +44,7 @@ namespace ServerGecko.Empties.Tests
             Assert.Empty(element.FindChildrenByTags("b"));
             Assert.Empty(element.DrawToBitmap(true));
             Assert.Equal(string.Empty, element.GetAttribute("id"));
-            Assert.False(element.IsNull);
+            Assert.True(element.IsNull);
             Assert.False(element.IsSame(element));
             Assert.Equal(Rectangle.Empty, element.RectangleInTabBound);
         }
