@@ -284,6 +284,8 @@ namespace CyneRex.LogControl
 
         private bool _newErrorQueueCreateAgain;
 
+        private volatile bool _stopErrorThread;
+
         private readonly string _processName;
 
         /// <summary>
@@ -303,6 +305,7 @@ namespace CyneRex.LogControl
             // which is created by its field initializer.
             var thread = new Thread(AddErrorFromQueue) { Name = "LogControlNewError", IsBackground = true };
             thread.Start();
+            Disposed += (s, e) => _stopErrorThread = true;
             // At design time only the queues are created so the control can be shown without
             // reading settings or subscribing to InternalError.
             if (DesignMode)
@@ -941,7 +944,7 @@ namespace CyneRex.LogControl
         private void AddErrorFromQueue(object st)
         {
             InternalErrorStruct[] array = default(InternalErrorStruct[]);
-            while (true)
+            while (!_stopErrorThread)
             {
                 try
                 {
@@ -953,9 +956,13 @@ namespace CyneRex.LogControl
                     }
                     // Batch size is a tenth of the pending count but at least 5, e.g. 300 pending
                     // gives 30, 20 pending gives 5.
-                    while (!_newErrorQueue.TryArrayDequeue(Math.Max(5, (int)(_newErrorQueue.Count * 0.1)), ref array))
+                    while (!_stopErrorThread && !_newErrorQueue.TryArrayDequeue(Math.Max(5, (int)(_newErrorQueue.Count * 0.1)), ref array))
                     {
                         Thread.Sleep(50);
+                    }
+                    if (_stopErrorThread)
+                    {
+                        break;
                     }
 
                     foreach (var error in array)
