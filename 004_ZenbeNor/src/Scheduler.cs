@@ -267,20 +267,22 @@ namespace ZenbeNor
         }
 
         /// <summary>
-        /// Unlike AddSettings, this runs outside _syncObj and replaces an existing entry instead of
-        /// throwing on a duplicate.
+        /// Unlike AddSettings, this replaces an existing entry instead of throwing on a duplicate.
         /// </summary>
         public void SetSettings(Guid guid, Scheduler7Settings scheduler7Settings)
         {
-            if (Settings.ContainsKey(guid))
+            lock (_syncObj)
             {
-                Settings[guid] = scheduler7Settings;
+                if (Settings.ContainsKey(guid))
+                {
+                    Settings[guid] = scheduler7Settings;
+                }
+                else
+                {
+                    Settings.Add(guid, scheduler7Settings);
+                }
+                Settings[guid].SubscribeIsActiveChanged(OnIsActiveChanged);
             }
-            else
-            {
-                Settings.Add(guid, scheduler7Settings);
-            }
-            Settings[guid].SubscribeIsActiveChanged(OnIsActiveChanged);
         }
 
         /// <summary>
@@ -452,9 +454,15 @@ namespace ZenbeNor
             }
             else
             {
-                settings.SchedulerHelpProp.NextScheduleTime = DateTime.MinValue;
-                // NextScheduleTime is stored as MinValue but reported as null to listeners.
-                OnNextTimeChanged(this, new EventArgsScheduleTime(settings.Id, null));
+                lock (settings)
+                {
+                    if (settings.SchedulerHelpProp.IsTaskRunning)
+                    {
+                        settings.SchedulerHelpProp.NextScheduleTime = DateTime.MinValue;
+                        // NextScheduleTime is stored as MinValue but reported as null to listeners.
+                        OnNextTimeChanged(this, new EventArgsScheduleTime(settings.Id, null));
+                    }
+                }
             }
         }
 

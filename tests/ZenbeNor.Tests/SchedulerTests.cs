@@ -93,6 +93,17 @@ namespace ZenbeNor.Tests
         }
 
         [Fact]
+        public void ACallbackFromInsideTheEvent_KeepsTheNextTimeItComputed()
+        {
+            var scheduler = new PseudoScheduler();
+            var settings = Add(scheduler, ExecutePeriod.Daily);
+            settings.SchedulerRepeatInterval.AddInterval(new Interval(10, 0, 10, 0));
+            scheduler.EventHandlerSchedule += (o, e) => e.TaskCallBack(e.Id, true);
+
+            Assert.Equal("01-01 10:00", Times(Drive(scheduler, Monday.AddHours(9.9), Monday.AddHours(10.2))));
+        }
+
+        [Fact]
         public void Monthly_SpreadsTheDailyCountOverTheWindowOnTheChosenDays()
         {
             var scheduler = new PseudoScheduler();
