@@ -191,11 +191,11 @@ namespace ZenbeNor.Settings
                                 // lastdt 10:00 and calcTime 10:37, 37 minutes hold two whole
                                 // periods, so the count is 2 + 1 = 3 and the result is 10:45. A
                                 // calcTime exactly on a boundary such as 10:30 still moves on to
-                                // 10:45. RandomCount is read twice here, so both reads must return
-                                // the same value, or the multiplier and the divisor will not
-                                // agree. A value of zero makes TimeSpan.FromMinutes(0).Ticks zero
-                                // and the division throws.
-                                calcTime = lastdt.AddMinutes(SchedulerRepeatType.RepeatCountDayRange.RandomCount * ((calcTime.Ticks - ((DateTime)lastdt).Ticks) / TimeSpan.FromMinutes(SchedulerRepeatType.RepeatCountDayRange.RandomCount).Ticks + 1));
+                                // 10:45. RandomCount is read once here, so the multiplier and the
+                                // divisor use the same period. A value of zero makes
+                                // TimeSpan.FromMinutes(0).Ticks zero and the division throws.
+                                var repeatPeriod = SchedulerRepeatType.RepeatCountDayRange.RandomCount;
+                                calcTime = lastdt.AddMinutes(repeatPeriod * ((calcTime.Ticks - ((DateTime)lastdt).Ticks) / TimeSpan.FromMinutes(repeatPeriod).Ticks + 1));
                                 calcTime = new DateTime(calcTime.Year, calcTime.Month, calcTime.Day, calcTime.Hour, calcTime.Minute, 0);
                                 break;
                         }
@@ -651,9 +651,10 @@ namespace ZenbeNor.Settings
             SchedulerHelpProp.RepeatCountDayCompleted = Convert.ToInt32(GetSerializedProperty(doc, "RepeatCountDayCompleted", false));
             SchedulerHelpProp.AttemptsCountToDo = Convert.ToInt32(GetSerializedProperty(doc, "AttemptsCountToDo", false));
             SchedulerHelpProp.AttemptsCountCompleted = Convert.ToInt32(GetSerializedProperty(doc, "AttemptsCountCompleted", false));
-            // A missing DebuggerExecutionTime loads as 0. The writer, however, leaves the element
-            // out when the value is 10, so 10 does not survive a save and load.
-            SchedulerHelpProp.DebuggerExecutionTime = Convert.ToInt32(GetSerializedProperty(doc, "DebuggerExecutionTime", false));
+            // A missing DebuggerExecutionTime loads as 10, because the writer leaves the element
+            // out when the value is 10.
+            var debuggerExecutionTime = GetSerializedProperty(doc, "DebuggerExecutionTime", false);
+            SchedulerHelpProp.DebuggerExecutionTime = debuggerExecutionTime == null ? 10 : Convert.ToInt32(debuggerExecutionTime);
             SchedulerHelpProp.TaskName = GetSerializedProperty(doc, "TaskName", false);
             SchedulerHelpProp.GroupName = GetSerializedProperty(doc, "GroupName", false);
             SchedulerHelpProp.IsTaskRunning = Convert.ToBoolean(GetSerializedProperty(doc, "IsTaskRunning", false));
