@@ -1052,7 +1052,7 @@ namespace CyneRex.GlobalControls.AdditionalControls
 			EndInit();
 		}
 		
-		public LabelButton(ControlCondition controlCondition)
+		public LabelButton(ControlCondition controlCondition) : this()
 		{
 			_controlCondition  = controlCondition;
 		}
