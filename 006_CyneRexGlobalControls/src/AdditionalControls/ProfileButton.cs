@@ -120,9 +120,9 @@ namespace CyneRex.GlobalControls.AdditionalControls
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && components != null)
+            if (disposing)
             {
-                components.Dispose();
+                components?.Dispose();
                 Unsubscribe();
             }
 
@@ -184,9 +184,9 @@ namespace CyneRex.GlobalControls.AdditionalControls
             if (_alreadyUpdate)
                 return;
             base.Refresh();
-            SuspendLayout();
             if (!_initialized)
                 return;
+            SuspendLayout();
 
             if (SizeMode == LabelButtonSizeMode.Large && !string.IsNullOrEmpty(AdditionalText))
             {
