@@ -56,7 +56,7 @@ namespace CyneRex.GlobalControls.Forms
             {
                 // The packed screen position goes through the Point(int) constructor, which takes
                 // the low word as x and the high word as y.
-                System.Drawing.Point mousePoint = new System.Drawing.Point(message.LParam.ToInt32()); //mouse position
+                System.Drawing.Point mousePoint = new System.Drawing.Point(unchecked((int)message.LParam.ToInt64())); //mouse position
                 System.Drawing.Point clientPoint = this.PointToClient(mousePoint);                    //relative to form
                 
                 // The comparisons are strict, so the panel's edge pixels fall through to the
