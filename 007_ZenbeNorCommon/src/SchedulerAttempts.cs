@@ -123,10 +123,9 @@ namespace ZenbeNor.Common
 
         public void Copy(SchedulerAttempts source)
         {
-            // Takes the source's instances by reference, not copies, unless they are equal to the
-            // current ones.
-            AttemptsRange = source.AttemptsRange;
-            IsClearSuccess = source.IsClearSuccess;
+            // Copies the source's values into this object's own instances.
+            SetAttemptRange(source.AttemptsRange);
+            SetIsClearSuccess(source.IsClearSuccess.Value);
         }
     }
 }
