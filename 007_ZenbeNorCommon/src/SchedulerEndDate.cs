@@ -153,7 +153,7 @@ namespace ZenbeNor.Common
             // Order matters: setting EndDate switches the type to FixedDateTime, and the type is assigned
             // last so the source's type wins; its switch may then reset the count to 1.
             EndDate = source.EndDate;
-            RepeatCountTotalRange = source.RepeatCountTotalRange;
+            if (source.RepeatCountTotalRange != null) SetRepeatCountTotalRange(source.RepeatCountTotalRange);
             EndDateType = source.EndDateType;
         }
     }
