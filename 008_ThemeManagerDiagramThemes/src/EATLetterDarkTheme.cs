@@ -497,7 +497,7 @@ namespace ThemeManager.DiagramThemes
                 new SvgIconSettings
                 {
                     TagForSearch = "action|HTTP|Put",
-                    TextIcon = "H",
+                    TextIcon = "P",
                     IconColor = Color.FromArgb(230, 165, 30)
                 },
                 // DownloadFileViaFtp
