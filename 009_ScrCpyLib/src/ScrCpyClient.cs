@@ -103,11 +103,13 @@ namespace ScrCpyLib
 							_frameReader.Exited += (o, e) =>
 							{
 								_frameWriter.Stop();
+								IsRunning = false;
 							};
 							_frameWriter.Exited += (o, e) =>
 							{
 								_frameReader.ScreenBitmapCaptured -= OnScreenBitmapCaptured;
 								_frameReader.Stop();
+								IsRunning = false;
 							};
 							_frameReader.ScreenBitmapCaptured += OnScreenBitmapCaptured;
 							_frameReader.StartAsync();
