@@ -17,9 +17,9 @@ namespace ScrCpyLib.port_scrcpy.c
  */
         internal static int utf8_truncation_index(string utf8, int max_len)
         {
-            // Length is counted in UTF-16 chars, not UTF-8 bytes. The loop then checks the UTF-8
-            // byte bit patterns against those chars.
-            int len = utf8.Length;
+            // Length is counted in UTF-8 bytes, and the loop checks their bit patterns.
+            byte[] bytes = System.Text.Encoding.UTF8.GetBytes(utf8);
+            int len = bytes.Length;
             if (len <= max_len)
             {
                 // no truncation is necessary
@@ -28,9 +28,9 @@ namespace ScrCpyLib.port_scrcpy.c
 
             // truncate at max_len
             len = max_len;
-            // Moves back past chars whose top two bits are 10, so the cut lands on a character
+            // Moves back past bytes whose top two bits are 10, so the cut lands on a character
             // lead rather than a continuation.
-            while ((utf8[len] & 0x80) != 0 && (utf8[len] & 0xC0) != 0xC0)
+            while ((bytes[len] & 0x80) != 0 && (bytes[len] & 0xC0) != 0xC0)
             {
                 // the next character does not start with 11 (it is a continuation
                 // character or an invalid encoding)
