@@ -170,7 +170,7 @@ namespace CyneRex.JXParser
 		public void SetMember(string name, object value)
 		{
 			JsonDynamic jsonDynamic = value as JsonDynamic;
-			JToken item = (jsonDynamic != null ? jsonDynamic._jsonResponse : JToken.FromObject(value));
+			JToken item = (jsonDynamic != null ? jsonDynamic._jsonResponse : (value == null ? JValue.CreateNull() : JToken.FromObject(value)));
 			this._jsonResponse[name] = item;
 		}
 
@@ -192,7 +192,7 @@ namespace CyneRex.JXParser
 		{
 			int num = (int)index;
 			JsonDynamic jsonDynamic = value as JsonDynamic;
-			JToken item = (jsonDynamic != null ? jsonDynamic._jsonResponse : JToken.FromObject(value));
+			JToken item = (jsonDynamic != null ? jsonDynamic._jsonResponse : (value == null ? JValue.CreateNull() : JToken.FromObject(value)));
 			this._jsonResponse[num] = item;
 		}
 

@@ -43,6 +43,8 @@ public class JsonDynamicTests
 
         MacrosHelper.SetMember(d, "c", 2);
         Assert.Equal("2", MacrosHelper.ExecuteJson(d, ".c"));
+        d.SetMember("c", null);
+        Assert.Contains("\"c\": null", d.ToString());
         Assert.Throws<ArgumentException>(() => MacrosHelper.SetIndex("text", 0, 1));
     }
 }
