@@ -218,13 +218,13 @@ namespace CyneRex.JXParser
 			// member name, leaving out synthetic Root wrappers.
 			if (strs != null && !strs._generatedArray)
 			{
-				xElement1 = (this._xElements[0].Name.Equals(XName.Get("Root")) ? new XElement(name, strs._xElements[0].Descendants()) : new XElement(name, strs._xElements.Where<XElement>((XElement n) => !n.Name.Equals(XName.Get("Root")))));
+				xElement1 = (this._xElements[0].Name.Equals(XName.Get("Root")) ? new XElement(name, strs._xElements[0].Elements()) : new XElement(name, strs._xElements.Where<XElement>((XElement n) => !n.Name.Equals(XName.Get("Root")))));
 			}
 			if (xElement == null)
 			{
 				if (xElement1 == null)
 				{
-					xElement1 = new XElement(name, value);
+					xElement1 = new XElement(name, strs != null ? (object)strs._xElements : value);
 				}
 				this._xElements[0].Add(xElement1);
 				return;
