@@ -476,9 +476,10 @@ namespace CyneRex.SyntaxEditor.CodeCreator.Forms
 
         private void UsingSomething_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Updates the provider even while Use is unchecked; UsingSomething is disabled then,
-            // so this runs only on programmatic changes.
-            this.Options.PatternProvider = (this.UsingSomething.SelectedIndex == 0 ? SearchPatternProviders.RegularExpression : SearchPatternProviders.Wildcard);
+            // Updates the provider only while Use is checked; UsingSomething is disabled otherwise,
+            // and Use_CheckedChanged picks up the selection when Use is checked again.
+            if (this.Use.Checked)
+                this.Options.PatternProvider = (this.UsingSomething.SelectedIndex == 0 ? SearchPatternProviders.RegularExpression : SearchPatternProviders.Wildcard);
         }
 
         private void FindNext_Click(object sender, EventArgs e)
