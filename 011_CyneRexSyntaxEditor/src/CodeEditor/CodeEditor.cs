@@ -1553,7 +1553,7 @@ namespace CyneRex.SyntaxEditor.CodeEditor
                 curMatch = curResult.ToString();
                 if (!String.IsNullOrWhiteSpace(curMatch))
                 {
-                    TextPosition pos = editor.ActiveView.OffsetToPosition(currentOffset);
+                    TextPosition pos = editor.ActiveView.OffsetToPosition(Math.Max(currentOffset, 0));
                     int newInd = -1;
                     int beginLine = editor.ActiveView.VisibleViewLines[0].StartPosition.Line;
                     if (pos.Line >= beginLine)
