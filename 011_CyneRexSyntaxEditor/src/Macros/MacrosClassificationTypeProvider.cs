@@ -70,7 +70,10 @@ namespace CyneRex.SyntaxEditor.Macros
                 {
                     keywordValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosKeyword);
                     if (keywordValue == null)
+                    {
                         HighlightStylesHelper.SetTypeToStyle(KeyMacrosKeyword, Color.Blue);
+                        keywordValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosKeyword);
+                    }
                 }
                 return keywordValue;
             }
@@ -84,7 +87,10 @@ namespace CyneRex.SyntaxEditor.Macros
                 {
                     macrosValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosMacros);
                     if (macrosValue == null)
+                    {
                         HighlightStylesHelper.SetTypeToStyle(KeyMacrosMacros, Color.Red);
+                        macrosValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosMacros);
+                    }
                 }
                 return macrosValue;
             }
@@ -98,7 +104,10 @@ namespace CyneRex.SyntaxEditor.Macros
                 {
                     numberValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosNumber);
                     if (numberValue == null)
+                    {
                         HighlightStylesHelper.SetTypeToStyle(KeyMacrosNumber, Color.Purple);
+                        numberValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosNumber);
+                    }
                 }
                 return numberValue;
             }
@@ -112,7 +121,10 @@ namespace CyneRex.SyntaxEditor.Macros
                 {
                     fieldValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosField);
                     if (fieldValue == null)
+                    {
                         HighlightStylesHelper.SetTypeToStyle(KeyMacrosField, Color.Green);
+                        fieldValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosField);
+                    }
                 }
                 return fieldValue;
             }
@@ -126,7 +138,10 @@ namespace CyneRex.SyntaxEditor.Macros
                 {
                     curlyBraceValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosCurlyBrace);
                     if (curlyBraceValue == null)
+                    {
                         HighlightStylesHelper.SetTypeToStyle(KeyMacrosCurlyBrace, Color.Black);
+                        curlyBraceValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosCurlyBrace);
+                    }
                 }
                 return curlyBraceValue;
             }
@@ -140,7 +155,10 @@ namespace CyneRex.SyntaxEditor.Macros
                 {
                     keysValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosKeys);
                     if (keysValue == null)
+                    {
                         HighlightStylesHelper.SetTypeToStyle(KeyMacrosKeys, Color.Gold);
+                        keysValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosKeys);
+                    }
                 }
                 return keysValue;
             }            
@@ -154,7 +172,10 @@ namespace CyneRex.SyntaxEditor.Macros
                 {
                     androidkeysValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosAndroidKeys);
                     if (androidkeysValue == null)
+                    {
                         HighlightStylesHelper.SetTypeToStyle(KeyMacrosAndroidKeys, Color.Peru);
+                        androidkeysValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosAndroidKeys);
+                    }
                 }
                 return androidkeysValue;
             }
