@@ -202,7 +202,7 @@ namespace CyneRex.SyntaxEditor.Macros
             }
 
             // Allow 3rd party support
-            foreach (var memberInfo in OnGetMemberList(new GetMemberListArgs(keyTokenName)))
+            foreach (var memberInfo in OnGetMemberList?.Invoke(new GetMemberListArgs(keyTokenName)) ?? new List<MacrosMemberInfo>())
             {
                 PlainTextContentProvider descriptionProvider = null;
                 // Blank descriptions get no tooltip provider rather than an empty one.
