@@ -97,10 +97,12 @@ namespace CyneRex.SyntaxEditor.MacrosEditor
         public bool UseKeys
         {
             get { return _macrosSyntaxLanguage == null ? false : _macrosSyntaxLanguage.UseKeys; }
-            // Unlike UseAndroidKeys, there is no null check here; it relies on Language having
-            // produced a MacrosSyntaxLanguage first.
+            // Like UseAndroidKeys, the value is ignored until Language has produced a
+            // MacrosSyntaxLanguage.
             set
             {
+                if (_macrosSyntaxLanguage == null)
+                    return;
                 _macrosSyntaxLanguage.UseKeys = value;
                 editor.Focus();
             }
