@@ -133,11 +133,12 @@ namespace CyneRex.SyntaxEditor.MacrosEditor
                         rect.Height -= PlaceholderPadding.Vertical;
 
                         // Each visible margin whose Key is in _consideredMagrins moves the hint
-                        // right by that margin's width, so the hint starts after the gutter. Only
-                        // the offset changes; the width stays as the padding left it.
+                        // right by that margin's width, so the hint starts after the gutter. The
+                        // width shrinks by the same amount so the hint keeps its right edge.
                         foreach (var margin in ActiveView?.Margins.Where(mr => mr.Visibility == ActiproSoftware.UI.WinForms.Controls.Visibility.Visible && _consideredMagrins.Any(v => v == mr.Key)))
                         {
                             rect.Offset(margin.VisualElement.Bounds.Width, 0);
+                            rect.Width -= margin.VisualElement.Bounds.Width;
                         }
 
                         // WordBreak wraps the hint across lines. EndEllipsis is added only when
