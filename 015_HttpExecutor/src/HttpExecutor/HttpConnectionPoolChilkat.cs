@@ -345,15 +345,18 @@ namespace HttpExecutor
 
                 // Создаем временный список для сбора соединений, требующих закрытия
                 // Фильтруем только соединения, которые не используются И устарели
-                var expiredKeys = _connections.Values
-                    .Where(c => !c.IsInUse() && c.GetLastUsedTicks() < expirationTicks)
-                    .ToList();
+                lock (locker)
+                {
+                    var expiredKeys = _connections.Values
+                        .Where(c => !c.IsInUse() && c.GetLastUsedTicks() < expirationTicks)
+                        .ToList();
 
 
-                // Закрываем и удаляем устаревшие соединения
-                foreach (var connection in expiredKeys) RemoveConnection(connection);
+                    // Закрываем и удаляем устаревшие соединения
+                    foreach (var connection in expiredKeys) RemoveConnection(connection);
 
-                expiredKeys.Clear();
+                    expiredKeys.Clear();
+                }
             }
             catch (Exception ex)
             {
@@ -406,7 +409,7 @@ namespace HttpExecutor
 
         /// <summary>
         /// The in-use flag and timestamp are plain fields; the pool changes them under its lock,
-        /// but the expiry pass reads them without it.
+        /// and the expiry pass reads them under the same lock.
         /// </summary>
         public sealed class HttpConnectionObject
         {
