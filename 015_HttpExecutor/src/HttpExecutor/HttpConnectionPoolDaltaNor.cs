@@ -100,6 +100,7 @@ namespace HttpExecutor
                 }
 
                 httpConnectionObject = CreateConnection(data, Guid.NewGuid().ToString());
+                httpConnectionObject.SetInUse(true);
                 TryAddToPool(httpConnectionObject);
                 return httpConnectionObject;
             }
@@ -290,16 +291,19 @@ namespace HttpExecutor
             {
                 long cutoffTicks = DateTime.Now.Ticks - (idleTimeoutSeconds * 10000000L);
                 
-                var connectionsToRemove = pool.Values
-                    .Where(c => !c.IsInUse() && c.GetLastUsedTicks() < cutoffTicks)
-                    .ToList();
-                
-                foreach (var connection in connectionsToRemove)
+                lock (syncRoot)
                 {
-                    RemoveConnection(connection);
-                }
+                    var connectionsToRemove = pool.Values
+                        .Where(c => !c.IsInUse() && c.GetLastUsedTicks() < cutoffTicks)
+                        .ToList();
                 
-                connectionsToRemove.Clear();
+                    foreach (var connection in connectionsToRemove)
+                    {
+                        RemoveConnection(connection);
+                    }
+                
+                    connectionsToRemove.Clear();
+                }
             }
             catch (Exception ex)
             {
@@ -333,11 +337,11 @@ namespace HttpExecutor
             cachingEnabled = GlobalSettings.Settings.ReadSetting<bool>("HttpExecutor", "Global Settings Zenno",
                 "HTTP Connection Caching", true, false);
             idleTimeoutSeconds = GlobalSettings.Settings.ReadSetting<int>("HttpExecutor", "Global Settings Zenno",
-                "HTTP Connection PoolSize", 120, false);
+                "HTTP Connection Timeout (seconds)", 120, false);
 
             const int minRecommendedPoolSize = 2000;
             maxPoolSize = Math.Max(GlobalSettings.Settings.ReadSetting<int>("HttpExecutor", "Global Settings Zenno",
-                "HTTP Connection Timeout (seconds)", minRecommendedPoolSize, false), 250);
+                "HTTP Connection PoolSize", minRecommendedPoolSize, false), 250);
         }
 
         /// <summary>
