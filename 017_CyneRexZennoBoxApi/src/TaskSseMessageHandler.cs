@@ -86,6 +86,7 @@ internal class TaskSseClient
     private readonly   StreamWriter       _writer;
     private readonly   CancellationToken  _cancellationToken;
     private readonly   Logger             _log = LogManager.GetCurrentClassLogger();
+    private readonly   SemaphoreSlim      _sendLock = new(1, 1);
 
     /// <summary>
     /// The writer uses UTF-8 without a byte order mark, since a BOM at the start of an event stream
@@ -124,6 +125,7 @@ internal class TaskSseClient
     /// </summary>
     public async Task SendEvent(string data)
     {
+        await _sendLock.WaitAsync();
         try
         {
             await _writer.WriteLineAsync(data);
@@ -132,6 +134,10 @@ internal class TaskSseClient
         catch (Exception ex)
         {
             _log.Error(ex, "TaskSseClient.SendEvent");
+        }
+        finally
+        {
+            _sendLock.Release();
         }
     }
 }
