@@ -250,10 +250,10 @@ namespace CyneRex.TranslateBaidu
                     //{"from":"en","to":"de","trans_result":[{"src":"Good Morning","dst":"Morgen"}]}
                     if (parsed != null)
                     {
-                        // Only the first parsed object is read; an error_code in it wins over any
-                        // trans_result.
+                        // Only the first parsed object is read; a non-success error_code in it wins
+                        // over any trans_result.
                         var response = JsonHelper.GetParamFromDictionary(parsed[0], "error_code") as string;
-                        if (response != null)
+                        if (response != null && !_answer.ContainsKey(response))
                         {
                             if (_error.ContainsKey(response))
                             {
