@@ -106,7 +106,9 @@ namespace CyneRex.TranslateBaidu
                             }
                         }
                         xDoc.Save(cfgFile.FullName);
-                        ConfigurationManager.RefreshSection(Assembly.GetExecutingAssembly().Location);
+                        ConfigurationManager.RefreshSection("appSettings");
+                        var setting = _cfgManager.AppSettings.Settings[key];
+                        if (setting != null) setting.Value = value;
                     }
                 }
             }
