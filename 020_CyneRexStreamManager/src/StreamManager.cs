@@ -164,51 +164,59 @@ namespace CyneRex.StreamManager
                 }
                 _isBusy = true;
             }
-            si.SetRandomSeed(_rnd.Next());
-            si.Input = inputParametr;
-            lock (_streams)
-            {
-                // Add throws on a duplicate ID. It runs before the thread is created, so a failure
-                // leaves no thread behind.
-                _streams.Add(si.ID, si);
-            }
-            // A maxStackSize of 0 uses the default stack size.
-            Thread thread = new Thread(si.Start, maxStackSize);
-            thread.Name = name;
-            thread.SetApartmentState(apartmentState);
-            thread.Priority = _priority;
-
-            CultureInfo culture;
             try
             {
-                // A missing or unknown culture name makes GetCultureInfo throw, and the catch
-                // falls back to the invariant culture.
-                string ci = GlobalSettings.Settings.ReadSetting<string>("ZennoPoster", "Main", "CsharpExecCultureInfo", null);
-                if (ci == "InvariantCulture")
-                    culture = CultureInfo.InvariantCulture;
-                else
-                    culture = CultureInfo.GetCultureInfo(ci);
-            }
-            catch
-            {
-                culture = CultureInfo.InvariantCulture;
-            }
-            // The culture must be set before Start so the worker's Prepearing already runs under
-            // it.
-            thread.CurrentCulture = culture;
-
-            thread.Start();
-            if (!async)
-            {
-                while (true)
+                si.SetRandomSeed(_rnd.Next());
+                si.Input = inputParametr;
+                lock (_streams)
                 {
-                    // The wait has no timeout. If Prepearing never finishes, this loop never ends
-                    // and _isBusy stays true, which blocks every later synchronous start.
-                    if (si.PrepearingComplete)
-                        break;
-                    Thread.Sleep(500);
+                    // Add throws on a duplicate ID. It runs before the thread is created, so a failure
+                    // leaves no thread behind.
+                    _streams.Add(si.ID, si);
                 }
-                _isBusy = false;
+                // A maxStackSize of 0 uses the default stack size.
+                Thread thread = new Thread(si.Start, maxStackSize);
+                thread.Name = name;
+                thread.SetApartmentState(apartmentState);
+                thread.Priority = _priority;
+
+                CultureInfo culture;
+                try
+                {
+                    // A missing or unknown culture name makes GetCultureInfo throw, and the catch
+                    // falls back to the invariant culture.
+                    string ci = GlobalSettings.Settings.ReadSetting<string>("ZennoPoster", "Main", "CsharpExecCultureInfo", null);
+                    if (ci == "InvariantCulture")
+                        culture = CultureInfo.InvariantCulture;
+                    else
+                        culture = CultureInfo.GetCultureInfo(ci);
+                }
+                catch
+                {
+                    culture = CultureInfo.InvariantCulture;
+                }
+                // The culture must be set before Start so the worker's Prepearing already runs under
+                // it.
+                thread.CurrentCulture = culture;
+
+                thread.Start();
+                if (!async)
+                {
+                    while (true)
+                    {
+                        // The wait has no timeout. If Prepearing never finishes, this loop never ends
+                        // and _isBusy stays true, which blocks every later synchronous start.
+                        if (si.PrepearingComplete)
+                            break;
+                        Thread.Sleep(500);
+                    }
+                    _isBusy = false;
+                }
+            }
+            finally
+            {
+                if (!async)
+                    _isBusy = false;
             }
             return si.ID;
         }
