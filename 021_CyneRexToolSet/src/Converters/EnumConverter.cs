@@ -16,10 +16,10 @@ namespace CyneRex.ToolSet.Converters
         private bool _worksWithDictionary;
 
         /// <summary>
-        /// This constructor creates none of the collections, so Add and lookups on such an instance
-        /// fail with a null reference.
+        /// This constructor creates an empty converter in dictionary mode; entries are added with
+        /// Add.
         /// </summary>
-        public EnumConverter()
+        public EnumConverter() : this(new Dictionary<string, TEnum>())
         {
         }
 
