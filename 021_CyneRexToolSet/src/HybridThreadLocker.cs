@@ -35,15 +35,17 @@ namespace CyneRex.ToolSet
         /// <returns></returns>
         public bool Enter(int maxQueueSize)
         {
-            var value = Interlocked.Increment(ref this._counter);
-            // With maxQueueSize 3, values 1 to 3 are admitted and a fourth concurrent caller is
-            // refused; the holder counts as one of the three.
-            if (value >= maxQueueSize + 1)
+            int value;
+            do
             {
-                // Undo the refused increment so Count and Leave stay balanced.
-                Interlocked.Decrement(ref this._counter);
-                return false;
+                value = this._counter;
+                // With maxQueueSize 3, values 1 to 3 are admitted and a fourth concurrent caller is
+                // refused; the holder counts as one of the three.
+                if (maxQueueSize > 0 && value >= maxQueueSize)
+                    return false;
             }
+            while (Interlocked.CompareExchange(ref this._counter, value + 1, value) != value);
+            value++;
 
             if (value == 1)
                 return true;

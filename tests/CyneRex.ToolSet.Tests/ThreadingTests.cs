@@ -55,6 +55,8 @@ namespace CyneRex.ToolSet.Tests
                 Assert.True(await waiter);
                 locker.Leave();
                 Assert.Equal(0, locker.Count);
+                Assert.True(locker.Enter(0));
+                locker.Leave();
             }
         }
 
