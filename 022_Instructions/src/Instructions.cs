@@ -303,7 +303,7 @@ namespace Instructions
             actions.Add(AddRegisterAction);
             actions.Add(AddExtractFilesFromPackAction);
 
-            if (UpdatedProduct != null && UpdatedProduct.OldInstallStyle)
+            if (ImportOldSettings)
             {
                 actions.Add(CopyDataSettingsAction);
                 actions.Add(CopySettingsAction);

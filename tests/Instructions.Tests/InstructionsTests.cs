@@ -73,6 +73,9 @@ namespace Instructions.Tests
             Assert.Equal("RegisterProduct:0,ExtractFiles:30,CopyFolder:71,CopyFolder:73,CopyFolder:75,CopyFolder:77,CopyFolder:79,ExtractFiles:80,SaveFileFromResource:89,CreateUninstaller:90,SetLicenses:95", Describe(actions));
             Assert.Equal(@"C:\Old\Progs\ExternalAssemblies", ((CopyFolderAction)actions[6]).FolderPath);
             Assert.Contains("globalsettings.settings", ((CopyFolderAction)actions[3]).WhiteList);
+
+            instructions.UpdatedProduct = new ProductDescription() { InstallDir = @"C:\Old" };
+            Assert.Contains("CopyFolder:71,CopyFolder:73", Describe(instructions.Install()));
         }
     }
 }
