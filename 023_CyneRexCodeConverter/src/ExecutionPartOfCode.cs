@@ -181,8 +181,8 @@ namespace CyneRex.CodeConverter
             // same inputs, and usings that are all whitespace take the same path as no usings.
             return GetHeaderTextLinesCount(!string.IsNullOrWhiteSpace(usings) ? FullCode(
               HeaderOfUsingsCode(type), usings, CodeAfterUsings(id, type),
-              string.Empty, FooterOfCode(type), isProjectMaker) : FullCode(HeaderOfCode(id, type),
-              string.Empty, FooterOfCode(type), isProjectMaker));
+              string.Empty, FooterOfCode(type), true) : FullCode(HeaderOfCode(id, type),
+              string.Empty, FooterOfCode(type), true));
             }
 
         public static int GetHeaderTextLinesCount(string text)
