@@ -22,7 +22,7 @@ namespace DllChannelTester
     {
         #region Fields        
 
-        private readonly ChannelState _channel = new ChannelState();
+        private ChannelState _channel = new ChannelState();
 
         private bool _canGetChannel;
         private string _channelAddress;
@@ -85,13 +85,13 @@ namespace DllChannelTester
         {
             // Returns an empty address when nothing is pending; each request's address is handed
             // out only once.
-            _channel.Address = string.Empty;
             if (_canGetChannel)
             {
                 _canGetChannel = false;
-                _channel.Address = _channelAddress;                
+                _channel = new ChannelState { Address = _channelAddress };
+                return _channel;
             }
-            return _channel;
+            return new ChannelState { Address = string.Empty };
         }
         
         #endregion
