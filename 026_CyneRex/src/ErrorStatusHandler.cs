@@ -9,7 +9,12 @@ internal sealed class ErrorStatusHandler : DelegatingHandler {
     HttpRequestMessage pRequest,
     CancellationToken pCancellationToken) {
     HttpResponseMessage pResponse = await base.SendAsync(pRequest, pCancellationToken);
-    ErrorStatusHandler.EnsureNoServerError(pResponse.StatusCode);
+    try {
+      ErrorStatusHandler.EnsureNoServerError(pResponse.StatusCode);
+    } catch {
+      pResponse.Dispose();
+      throw;
+    }
     return pResponse;
   }
 
