@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
 using System.ServiceModel;
 using System.Text.RegularExpressions;
@@ -454,8 +455,7 @@ namespace DllCheckingProcessor.Checking
         }
 
         /// <summary>
-        /// Plain HTTP/1.1 GET on port 80 for "/" of the script host, without a proxy; the path in
-        /// the address is not sent.
+        /// HTTP/1.1 GET for the script's path, port and scheme (TLS for https), without a proxy.
         /// </summary>
         public void GetRequestWithoutProxy()
         {
@@ -465,13 +465,13 @@ namespace DllCheckingProcessor.Checking
                 var uri = new Uri(_defineIpScriptAddress);
 
                 string result = null;
-                using (var client = new TcpClient(uri.Host, 80))
+                using (var client = new TcpClient(uri.Host, uri.Port))
                 {
-                    using (var networkStream = client.GetStream())
+                    using (var networkStream = OpenScriptStream(client, uri))
                     {
                         using (var writer = new StreamWriter(networkStream))
                         {
-                            writer.WriteLine("GET / HTTP/1.1");
+                            writer.WriteLine("GET {0} HTTP/1.1", uri.PathAndQuery);
                             writer.WriteLine("Host: {0}", uri.Host);
                             writer.WriteLine("Connection: close");
                             writer.WriteLine(string.Empty);
@@ -502,6 +502,18 @@ namespace DllCheckingProcessor.Checking
             {
                 _defineIpIsError = true;
             }
+        }
+
+        private static Stream OpenScriptStream(TcpClient client, Uri uri)
+        {
+            Stream stream = client.GetStream();
+            if (uri.Scheme != Uri.UriSchemeHttps)
+            {
+                return stream;
+            }
+            var ssl = new SslStream(stream);
+            ssl.AuthenticateAsClient(uri.Host);
+            return ssl;
         }
 
         public int GetTaskSize()
