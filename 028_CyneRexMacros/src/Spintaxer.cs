@@ -20,6 +20,11 @@ namespace CyneRex.Macros
         /// </summary>
         readonly Regex _macrossRegex = new Regex("{[\\w\\W]*?}", RegexOptions.None);
 
+        /// <summary>
+        /// Separator marker in the extended stack; compared by reference so text "|" is not taken for it
+        /// </summary>
+        static readonly string PipeMarker = new string('|', 1);
+
 
         /// <summary>
         /// The seed comes from the shared main random, so instances made in a row do not repeat the
@@ -185,13 +190,14 @@ namespace CyneRex.Macros
                     // закрытие простого выражения
                     AddToStackAndClearInternal(baseStr, stack);
                     // Pops pieces back to the "{" marker; they come out in reverse, and the
-                    // Reverse below puts them back in order before joining.
+                    // Reverse below puts them back in order before choosing.
                     var result = PopStack(stack, "{");
                     stack2.Pop();
                     result.Reverse();
                     // The text from the resolved group goes into the current text run, so it
                     // merges with the text around it.
-                    baseStr.Append(ExecSimpleSpintax(string.Join(string.Empty, result)));
+                    var options = SplitByPipeMarkers(result);
+                    baseStr.Append(options[_rnd.Next(options.Count)]);
                 }
                 else if (value[i] == ']' && TestCurrentState(stack2, '[') && !isSlashed)
                 {
@@ -214,7 +220,7 @@ namespace CyneRex.Macros
                         // Text before the | is pushed even when empty, so "{|a}" keeps its empty
                         // first option.
                         AddToStackAndClearInternal(baseStr, stack);
-                        stack.Push("|");
+                        stack.Push(PipeMarker);
                     }
                     else
                     {
@@ -264,9 +270,9 @@ namespace CyneRex.Macros
                 delimiter = param[1];
                 param.RemoveRange(0, 2);
             }
-            // The pieces, with their | markers, are joined and split again, so each item is the
-            // text between separators.
-            param = string.Join(string.Empty, param).Split('|').ToList();
+            // The pieces are split at their | markers, so each item is the text between
+            // separators.
+            param = SplitByPipeMarkers(param);
             var result = new System.Collections.Generic.List<string>();
             while (param.Any())
             {
@@ -276,6 +282,19 @@ namespace CyneRex.Macros
                 param.RemoveAt(randomIndex);
             }
             return string.Join(delimiter, result);
+        }
+
+        private List<string> SplitByPipeMarkers(List<string> pieces)
+        {
+            var items = new List<string> { string.Empty };
+            foreach (var piece in pieces)
+            {
+                if (ReferenceEquals(piece, PipeMarker))
+                    items.Add(string.Empty);
+                else
+                    items[items.Count - 1] += piece;
+            }
+            return items;
         }
 
         bool TestCurrentState(System.Collections.Generic.Stack<char> stack, char state)

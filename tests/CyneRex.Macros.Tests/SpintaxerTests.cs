@@ -29,6 +29,8 @@ public class SpintaxerTests
         Assert.Equal("a, b,b, a", Outcomes("[+, +a|b]", true));
         Assert.Equal("abc,acb,bac,bca,cab,cba", Outcomes("[a|b|c]", true));
         Assert.Equal("{a|b} [c]", Outcomes("\\{a\\|b\\} \\[c\\]", true));
+        Assert.Equal("a|b,c", Outcomes("{a\\|b|c}", true));
+        Assert.Equal("a|b-c,c-a|b", Outcomes("[+-+a\\|b|c]", true));
     }
 
     [Fact]
