@@ -238,13 +238,13 @@ public static class VisualStudioTools
         string propertyName,
         string projConfigName = "")
     {
-        // Groups are keyed by Condition, so two groups with the same Condition that both define
-        // the property make ToDictionary throw ArgumentException. Groups without a condition have
+        // Groups are keyed by Condition; when several groups with the same Condition define
+        // the property, the last one wins. Groups without a condition have
         // an empty Condition.
         var propertyGroups = projRoot.PropertyGroups.Where(
-            g => g.Properties.Any(p => p.Name == propertyName)).ToDictionary(
-                g => g.Condition,
-                g => g);
+            g => g.Properties.Any(p => p.Name == propertyName)).GroupBy(g => g.Condition).ToDictionary(
+                gr => gr.Key,
+                gr => gr.Last());
 
         ProjectPropertyGroupElement? resPropGroup = null;
 
