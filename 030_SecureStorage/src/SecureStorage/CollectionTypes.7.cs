@@ -165,10 +165,13 @@ namespace SecureStorage
 				{
 					return;
 				}
-				ccqkLIjslk.Close();
-				if (zVykQ6NAEJ != null)
+				if (disposing)
 				{
-					zVykQ6NAEJ.Close();
+					ccqkLIjslk.Close();
+					if (zVykQ6NAEJ != null)
+					{
+						zVykQ6NAEJ.Close();
+					}
 				}
 				Uw8kEF4PkY = true;
 				// Finalization is skipped only on an explicit Dispose; from the finalizer this
