@@ -360,7 +360,10 @@ namespace SecureStorage
                 // Dispose, from closing the reader twice.
                 if (!isDisposed)
                 {
-                    reader.Close();
+                    if (reader != null)
+                    {
+                        reader.Close();
+                    }
                     isDisposed = true;
 
                     // Finalization is cancelled only on the explicit path. The finalizer passes
