@@ -61,7 +61,7 @@ namespace CyneRex.TasksRunner.Plugins
                 string localPluginPath = Path.Combine(localPlugins, Path.GetFileName(pluginFilepath));
 
                 // Если существует плагин с таким именем
-                if (localPluginPath != pluginFilepath && File.Exists(localPluginPath))
+                if (!string.Equals(localPluginPath, pluginFilepath, StringComparison.OrdinalIgnoreCase) && File.Exists(localPluginPath))
                 {
                     loaderForm.Message = string.Format(TasksRunnerStringResources.плагин_с_именем_0_уже_существует, Path.GetFileName(pluginFilepath));
                     loaderForm.IsReplaceQuestion = true;
@@ -77,7 +77,7 @@ namespace CyneRex.TasksRunner.Plugins
                 }
 
                 // Скопировать его туда
-                if (pluginFilepath != localPluginPath)
+                if (!string.Equals(pluginFilepath, localPluginPath, StringComparison.OrdinalIgnoreCase))
                     File.Copy(pluginFilepath, localPluginPath);
 
                 // Если ZennoPoster без PM, то плагин не добавится, показываем сообщение
