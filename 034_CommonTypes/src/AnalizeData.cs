@@ -45,9 +45,17 @@ namespace CommonTypes
         }
         public static bool operator ==(AnalizeData x, AnalizeData y)
         {
-            // List.Equals compares references, so two separate instances are never equal here,
-            // even when their contents match.
-            return x.States.Equals(y.States);
+            // States are compared item by item; they are kept sorted, so equal sets line up.
+            if (ReferenceEquals(x, y))
+                return true;
+            if (ReferenceEquals(x, null) || ReferenceEquals(y, null))
+                return false;
+            if (x.States.Count != y.States.Count)
+                return false;
+            for (int i = 0; i < x.States.Count; i++)
+                if (!x.States[i].Equals(y.States[i]))
+                    return false;
+            return true;
         }
         public static bool operator !=(AnalizeData x, AnalizeData y)
         {
