@@ -84,9 +84,14 @@ namespace CommonTypes
         }
         public override int GetHashCode()
         {
-            // Equal routes can hash differently, because the list reference is hashed rather than
-            // its contents.
-            return States.GetHashCode();
+            // The hash is built from the edge names in order, matching Equals.
+            int h = 17;
+            for (int i = 0; i < States.Count; i++)
+            {
+                object n = States[i].Name;
+                h = unchecked(h * 31 + (n == null ? 0 : n.GetHashCode()));
+            }
+            return h;
         }
     }
 }
