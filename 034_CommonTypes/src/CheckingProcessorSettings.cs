@@ -79,13 +79,13 @@ namespace CommonTypes
 
                 try
                 {
-                    // A null address string makes Clone throw. The error is logged, and the copy
+                    // A null address string is copied as null. Any other error is logged, and the copy
                     // returns with the addresses made up to that point.
                     foreach (ScriptAddress add in this.ScriptAddressList)
                         res.ScriptAddressList.Add(new ScriptAddress()
                             {
-                                HttpAddress = (string)add.HttpAddress.Clone(),
-                                HttpsAddress = (string)add.HttpsAddress.Clone()
+                                HttpAddress = add.HttpAddress == null ? null : (string)add.HttpAddress.Clone(),
+                                HttpsAddress = add.HttpsAddress == null ? null : (string)add.HttpsAddress.Clone()
                             });
                 }
                 catch (Exception ex) { _log.Debug(CommonTypes.Properties.CommonTypesStringResources.ошибка_в_checkingprocessorsetting, ex.Message, ex.StackTrace); }
