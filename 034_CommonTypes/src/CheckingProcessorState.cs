@@ -37,11 +37,12 @@ namespace CommonTypes
         {
             lock (this)
             {
-                List<IPAddress> HostIPsClone = new List<IPAddress>();
+                List<IPAddress> HostIPsClone = this.HostIPs == null ? null : new List<IPAddress>();
                 // Each address is rebuilt from its bytes so the clone does not share IPAddress
-                // objects. If HostIPs is null, this throws.
-                foreach (IPAddress ip in this.HostIPs)
-                    HostIPsClone.Add(new IPAddress(ip.GetAddressBytes()));
+                // objects. If HostIPs is null, the clone's list is null too.
+                if (this.HostIPs != null)
+                    foreach (IPAddress ip in this.HostIPs)
+                        HostIPsClone.Add(new IPAddress(ip.GetAddressBytes()));
 
                 return new CheckingProcessorState() { WorkState = this.WorkState, CurrentScriptAddressHttp = this.CurrentScriptAddressHttp, CurrentScriptAddressHttps = this.CurrentScriptAddressHttps, HostIPs = HostIPsClone };
             }
