@@ -145,7 +145,7 @@ namespace CommonTypes
             Extensions["text"].Add(new Tuple<string, string>("css", ".css"));
             Extensions["text"].Add(new Tuple<string, string>("csv", ".csv"));
             Extensions["text"].Add(new Tuple<string, string>("html", ".html"));
-            Extensions["text"].Add(new Tuple<string, string>("javascript ", ".js"));
+            Extensions["text"].Add(new Tuple<string, string>("javascript", ".js"));
             Extensions["text"].Add(new Tuple<string, string>("plain", ".txt"));
             Extensions["text"].Add(new Tuple<string, string>("xml", ".xml"));
             Extensions["text"].Add(new Tuple<string, string>("x-jquery-tmpl", ".html"));
