@@ -16,7 +16,7 @@ namespace CyneRex.SyntaxEditor.Helpers
         /// <summary>
         /// A null colour leaves that colour of the style as it is.
         /// </summary>
-        public static void SetColorsToStyle(string key, Color? foreground, Color? background = null, IHighlightingStyleRegistry registry = null)
+        public static IClassificationType SetColorsToStyle(string key, Color? foreground, Color? background = null, IHighlightingStyleRegistry registry = null)
         {
             registry = registry ?? AmbientHighlightingStyleRegistry.Instance;
             IClassificationType type = registry.ClassificationTypes.FirstOrDefault(t => t.Key == key) ?? new ClassificationType(key);
@@ -26,6 +26,7 @@ namespace CyneRex.SyntaxEditor.Helpers
             if (background.HasValue)
                 style.Background = background.Value;
             registry.Register(type, style, true);
+            return type;
         }
 
         /// <summary>
@@ -49,9 +50,9 @@ namespace CyneRex.SyntaxEditor.Helpers
             return AmbientHighlightingStyleRegistry.Instance.ClassificationTypes.FirstOrDefault(t => t.Key == key);
         }
 
-        public static void SetTypeToStyle(string key, Color foreground)
+        public static IClassificationType SetTypeToStyle(string key, Color foreground)
         {
-            SetColorsToStyle(key, foreground);
+            return SetColorsToStyle(key, foreground);
         }
 
         private static IHighlightingStyle GetStyle(string key, IHighlightingStyleRegistry registry)

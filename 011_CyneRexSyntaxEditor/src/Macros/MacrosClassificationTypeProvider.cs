@@ -70,10 +70,7 @@ namespace CyneRex.SyntaxEditor.Macros
                 {
                     keywordValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosKeyword);
                     if (keywordValue == null)
-                    {
-                        HighlightStylesHelper.SetTypeToStyle(KeyMacrosKeyword, Color.Blue);
-                        keywordValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosKeyword);
-                    }
+                        keywordValue = HighlightStylesHelper.SetTypeToStyle(KeyMacrosKeyword, Color.Blue);
                 }
                 return keywordValue;
             }
@@ -87,10 +84,7 @@ namespace CyneRex.SyntaxEditor.Macros
                 {
                     macrosValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosMacros);
                     if (macrosValue == null)
-                    {
-                        HighlightStylesHelper.SetTypeToStyle(KeyMacrosMacros, Color.Red);
-                        macrosValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosMacros);
-                    }
+                        macrosValue = HighlightStylesHelper.SetTypeToStyle(KeyMacrosMacros, Color.Red);
                 }
                 return macrosValue;
             }
@@ -104,10 +98,7 @@ namespace CyneRex.SyntaxEditor.Macros
                 {
                     numberValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosNumber);
                     if (numberValue == null)
-                    {
-                        HighlightStylesHelper.SetTypeToStyle(KeyMacrosNumber, Color.Purple);
-                        numberValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosNumber);
-                    }
+                        numberValue = HighlightStylesHelper.SetTypeToStyle(KeyMacrosNumber, Color.Purple);
                 }
                 return numberValue;
             }
@@ -121,10 +112,7 @@ namespace CyneRex.SyntaxEditor.Macros
                 {
                     fieldValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosField);
                     if (fieldValue == null)
-                    {
-                        HighlightStylesHelper.SetTypeToStyle(KeyMacrosField, Color.Green);
-                        fieldValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosField);
-                    }
+                        fieldValue = HighlightStylesHelper.SetTypeToStyle(KeyMacrosField, Color.Green);
                 }
                 return fieldValue;
             }
@@ -138,10 +126,7 @@ namespace CyneRex.SyntaxEditor.Macros
                 {
                     curlyBraceValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosCurlyBrace);
                     if (curlyBraceValue == null)
-                    {
-                        HighlightStylesHelper.SetTypeToStyle(KeyMacrosCurlyBrace, Color.Black);
-                        curlyBraceValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosCurlyBrace);
-                    }
+                        curlyBraceValue = HighlightStylesHelper.SetTypeToStyle(KeyMacrosCurlyBrace, Color.Black);
                 }
                 return curlyBraceValue;
             }
@@ -155,10 +140,7 @@ namespace CyneRex.SyntaxEditor.Macros
                 {
                     keysValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosKeys);
                     if (keysValue == null)
-                    {
-                        HighlightStylesHelper.SetTypeToStyle(KeyMacrosKeys, Color.Gold);
-                        keysValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosKeys);
-                    }
+                        keysValue = HighlightStylesHelper.SetTypeToStyle(KeyMacrosKeys, Color.Gold);
                 }
                 return keysValue;
             }            
@@ -172,10 +154,7 @@ namespace CyneRex.SyntaxEditor.Macros
                 {
                     androidkeysValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosAndroidKeys);
                     if (androidkeysValue == null)
-                    {
-                        HighlightStylesHelper.SetTypeToStyle(KeyMacrosAndroidKeys, Color.Peru);
-                        androidkeysValue = HighlightStylesHelper.GetTypeFromStyle(KeyMacrosAndroidKeys);
-                    }
+                        androidkeysValue = HighlightStylesHelper.SetTypeToStyle(KeyMacrosAndroidKeys, Color.Peru);
                 }
                 return androidkeysValue;
             }
