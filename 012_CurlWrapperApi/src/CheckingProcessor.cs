@@ -29,7 +29,7 @@ namespace CurlWrapperApi {
 		private DnsblChecker checker;
 		private List<string> blacklistBases;
 		private int timeout;
-		private bool checkerOutdated;
+		private bool checkerOutdated = true;
 		private bool checkerCreated;
 
 		internal void SetTimeout(int timeout) {
@@ -39,8 +39,8 @@ namespace CurlWrapperApi {
 
 		/// <summary>
 		/// Rebuilds the checker lazily on the first check after a timeout change, so setting the
-		/// timeout costs nothing until a check runs. Until SetTimeout is first called,
-		/// checkerOutdated stays false and checker stays null.
+		/// timeout costs nothing until a check runs. The first check builds the checker even when
+		/// SetTimeout was never called.
 		/// </summary>
 		internal int Check(string ip) {
 			if (checkerOutdated) {

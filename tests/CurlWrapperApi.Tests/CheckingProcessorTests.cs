@@ -29,6 +29,7 @@ public class CheckingProcessorTests : IDisposable
     [Fact]
     public void CheckTellsWhetherABaseListsTheIp()
     {
+        Assert.Equal(1, new DnsblCheckerService().Check("127.0.0.2"));
         DnsblCheckerService service = new DnsblCheckerService();
         service.SetTimeout(2000);
         Assert.Equal(1, service.Check("127.0.0.2"));

@@ -11,7 +11,8 @@ namespace BlackListManager {
 	/// Looks an IPv4 address up in DNSBL bases: "1.2.3.4" in "bl.example" is the A query
 	/// "4.3.2.1.bl.example". CheckInBases gives 1 when a base lists it, 0 when none does, -1 when
 	/// no base answered. Without bases, and for the name server, the CheckingProcessor/Dnsbl
-	/// settings Bases (comma-separated) and Server ("ip:port", empty for the system's) are used.
+	/// settings Bases (comma-separated) and Server ("ip:port", empty for the system's) are used;
+	/// without a timeout (0) the client's default applies.
 	/// </summary>
 	internal sealed class DnsblChecker : IDisposable {
 		private readonly List<string> bases;
@@ -24,7 +25,9 @@ namespace BlackListManager {
 			string server = GlobalSettings.Settings.ReadSetting<string>("CheckingProcessor", "Dnsbl", "Server", string.Empty);
 			LookupClientOptions options = string.IsNullOrWhiteSpace(server) ? new LookupClientOptions()
 				: new LookupClientOptions(new IPEndPoint(IPAddress.Parse(server.Split(':')[0]), server.Contains(":") ? int.Parse(server.Split(':')[1]) : 53));
-			options.Timeout = TimeSpan.FromMilliseconds(timeout);
+			if (timeout > 0) {
+				options.Timeout = TimeSpan.FromMilliseconds(timeout);
+			}
 			options.Retries = 0;
 			options.UseCache = false;
 			client = new LookupClient(options);
