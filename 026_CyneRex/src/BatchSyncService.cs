@@ -65,7 +65,9 @@ internal sealed partial class BatchSyncService : IHostedService, IDisposable
 
             UpdateExecutionsCounter();
 
-            var filteredList = FilterBatchIds(diagnosticsList);
+            var filteredList = FilterBatchIds(diagnosticsList).ToArray();
+            foreach (var held in diagnosticsList.Except(filteredList))
+                _eventBuffer.Enqueue(held);
             if (!filteredList.Any())
                 return;
 
@@ -85,6 +87,8 @@ internal sealed partial class BatchSyncService : IHostedService, IDisposable
             }
             catch (Exception ex)
             {
+                foreach (var failed in filteredList)
+                    _eventBuffer.Enqueue(failed);
                 if (_failedAttempts == 0)
                     _timer?.Change(_shortSendingPeriod, _shortSendingPeriod);
 

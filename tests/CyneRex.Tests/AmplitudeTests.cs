@@ -37,23 +37,22 @@ namespace CyneRex.Tests
                 Directory.Delete(_settings, true);
         }
 
-        private static JObject SendAndReceive(LocalServer server, params string[] eventTypes)
+        private static JObject[] SendAndReceive(LocalServer server, EventBuffer buffer, int requests, params string[] eventTypes)
         {
-            var buffer = new EventBuffer();
             var box = new StringBox();
             box.SetValue("key");
             var builder = new AmplitudeEventBuilder(new AmplitudeStaticInfo(new MetricsStaticInfo()), Options.Create(box));
             var apiClient = new TokenApiClient(new HttpClient { BaseAddress = new Uri(server.Url + "2/httpapi") });
-            using (var service = new BatchSyncService(buffer, apiClient, builder, NullLogger<BatchSyncService>.Instance, Options.Create(new RetryPolicyOptions())))
+            using (var service = new BatchSyncService(buffer, apiClient, builder, NullLogger<BatchSyncService>.Instance, Options.Create(new RetryPolicyOptions { RetryDelaySeconds = 1 })))
             {
                 var producer = new AmplitudeMessageSender(buffer);
                 foreach (var eventType in eventTypes)
                     producer.SendMessage(eventType, new Dictionary<string, object> { ["n"] = eventType });
                 service.StartAsync(CancellationToken.None).Wait();
-                var request = server.Next();
+                var received = Enumerable.Range(0, requests).Select(i => server.Next()).ToArray();
                 service.StopAsync(CancellationToken.None).Wait();
-                Assert.Equal("/2/httpapi", request.Path);
-                return JObject.Parse(request.Text);
+                Assert.All(received, request => Assert.Equal("/2/httpapi", request.Path));
+                return received.Select(request => JObject.Parse(request.Text)).ToArray();
             }
         }
 
@@ -62,7 +61,7 @@ namespace CyneRex.Tests
         {
             using (var server = new LocalServer(r => Tuple.Create(200, "{}")))
             {
-                var batch = SendAndReceive(server, "open", "", "close");
+                var batch = SendAndReceive(server, new EventBuffer(), 1, "open", "", "close")[0];
 
                 Assert.Equal("key", (string)batch["api_key"]);
                 var events = batch["events"].ToArray();
@@ -76,16 +75,30 @@ namespace CyneRex.Tests
         }
 
         [Fact]
+        public void AFailedBatchIsSentAgain()
+        {
+            int answered = 0;
+            using (var server = new LocalServer(r => Tuple.Create(answered++ == 0 ? 500 : 200, "{}")))
+            {
+                var batches = SendAndReceive(server, new EventBuffer(), 2, "a", "b");
+
+                Assert.All(batches, batch => Assert.Equal("a,b", string.Join(",", batch["events"].Select(e => (string)e["event_type"]))));
+            }
+        }
+
+        [Fact]
         public void DailyLimitHoldsBackEventsPastIt()
         {
             var counter = new SharedFileCounter(Path.Combine(_settings, "AmplitudeDailyLimit.txt"));
             counter.SetCount(999);
             using (var server = new LocalServer(r => Tuple.Create(200, "{}")))
             {
-                var batch = SendAndReceive(server, "a", "b", "c");
+                var buffer = new EventBuffer();
+                var batch = SendAndReceive(server, buffer, 1, "a", "b", "c")[0];
 
                 Assert.Equal("a", string.Join(",", batch["events"].Select(e => (string)e["event_type"])));
                 Assert.Equal(1000, counter.GetCount());
+                Assert.Equal("b,c", string.Join(",", buffer.DequeueAll().Select(e => e.GetDeviceId())));
             }
         }
 
