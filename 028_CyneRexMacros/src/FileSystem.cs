@@ -12,8 +12,7 @@ namespace CyneRex.Macros
 {
     /// <summary>
     /// Static helpers behind file and folder macros; every public path goes through
-    /// Global.Variables.FileLocation first, except in FileAppendString, which uses the path as
-    /// given.
+    /// Global.Variables.FileLocation first.
     /// </summary>
     public static class FileSystem
     {
@@ -311,8 +310,7 @@ namespace CyneRex.Macros
                 fs.Close();//Закрываем
                 if (fileDel)
                 {
-                    // Uses the raw path, not the FileLocation-resolved one that was opened.
-                    File.Delete(path);
+                    File.Delete(Global.Variables.FileLocation(path));
                 }
             }
             return result;
@@ -359,7 +357,7 @@ namespace CyneRex.Macros
                 fs.Close();//Закрываем
                 if (fileDel)
                 {
-                    File.Delete(path);
+                    File.Delete(Global.Variables.FileLocation(path));
                 }
             }
             return result;
@@ -409,7 +407,7 @@ namespace CyneRex.Macros
                 fs.Close();//Закрываем
                 if (fileDel)
                 {
-                    File.Delete(path);
+                    File.Delete(Global.Variables.FileLocation(path));
                 }
             }
             return result;
@@ -469,7 +467,7 @@ namespace CyneRex.Macros
                 fs.Close();//Закрываем
                 if (fileDel)
                 {
-                    File.Delete(path);
+                    File.Delete(Global.Variables.FileLocation(path));
                 }
             }
             return result;
@@ -512,7 +510,7 @@ namespace CyneRex.Macros
                 fs.Close();//Закрываем
                 if (fileDel)
                 {
-                    File.Delete(path);
+                    File.Delete(Global.Variables.FileLocation(path));
                 }
             }
             return result;
@@ -558,7 +556,7 @@ namespace CyneRex.Macros
                 fs.Close();//Закрываем
                 if (fileDel)
                 {
-                    File.Delete(path);
+                    File.Delete(Global.Variables.FileLocation(path));
                 }
             }
             return result;
@@ -572,6 +570,7 @@ namespace CyneRex.Macros
         /// <param name="appendNewLine">Новый текст вставлять с новой строки, если файл не новый?</param> 
         public static void FileAppendString(string path, string text, bool appendNewLine = true)
         {
+            path = Global.Variables.FileLocation(path);
             // Missing parent folders are created before the empty file, so the open below cannot
             // fail on a missing path.
             if (!File.Exists(path))

@@ -79,11 +79,22 @@ public class FileSystemTests : IDisposable
             Assert.Equal("2", FileSystem.FileCountOfLines(name));
             FileSystem.FileCopy(name, name + ".copy");
             Assert.Equal("a\r\nb", File.ReadAllText(full + ".copy"));
+
+            Directory.CreateDirectory(_dir);
+            Directory.SetCurrentDirectory(_dir);
+            File.WriteAllText(name + ".new", "elsewhere");
+            FileSystem.FileAppendString(name + ".new", "c");
+            Assert.Equal("c", File.ReadAllText(full + ".new"));
+            Assert.Equal("c", FileSystem.FileGetLine(name + ".new", "0", true));
+            Assert.False(File.Exists(full + ".new"));
+            Assert.Equal("elsewhere", File.ReadAllText(name + ".new"));
         }
         finally
         {
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
             File.Delete(full);
             File.Delete(full + ".copy");
+            File.Delete(full + ".new");
         }
     }
 }
