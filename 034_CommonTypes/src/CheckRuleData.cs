@@ -155,12 +155,12 @@ namespace CommonTypes
                 return false;
             if (ReferenceEquals(this, other))
                 return true;
-            // Favicon is not compared. A null Label, Url or Value on this side throws.
+            // Favicon is not compared.
             return Id.Equals(other.Id) &&
-                   Label.Equals(other.Label) &&
-                   Url.Equals(other.Url) &&
+                   string.Equals(Label, other.Label) &&
+                   string.Equals(Url, other.Url) &&
                    Type.Equals(other.Type) &&
-                   Value.Equals(other.Value);
+                   string.Equals(Value, other.Value);
         }
         public override bool Equals(object obj)
         {
@@ -211,9 +211,8 @@ namespace CommonTypes
             parent.AppendChild(element);
 
             element = doc.CreateElement("Favicon");
-            // The icon is stored as the chars made from its bytes, and GetBytes reverses this when
-            // loading.
-            element.InnerText = this.Favicon != null ? CheckRuleData.GetString(this.Favicon) : "";
+            // The icon is stored as Base64, which any bytes survive in XML text.
+            element.InnerText = this.Favicon != null ? Convert.ToBase64String(this.Favicon) : "";
             parent.AppendChild(element);
 
             element = doc.CreateElement("Type");
@@ -254,7 +253,7 @@ namespace CommonTypes
             this.Url = GetSerializedProperty(doc, "CheckRuleData/Url");
             string strFavicon = GetSerializedProperty(doc, "CheckRuleData/Favicon");
             if (!string.IsNullOrEmpty(strFavicon))
-                this.Favicon = GetBytes(strFavicon);
+                this.Favicon = Convert.FromBase64String(strFavicon);
 
             string strType = GetSerializedProperty(doc, "CheckRuleData/Type");
             // An unknown type name keeps the current Type; an empty one falls back to Contains.

@@ -206,28 +206,16 @@ namespace CommonTypes
 
 
         /// <summary>
-        /// Uses Port, Ip, Url, Login and Password, while Equals(ProxyData) uses Id and
-        /// ParentResourceId, so two instances equal by Id can hash differently; do not rely on this
-        /// pair together in hashed collections. Integer addition here can overflow and wrap, which
-        /// is harmless for a hash.
+        /// Uses Id and ParentResourceId, as Equals(ProxyData) does, so equal instances hash alike.
+        /// Integer addition here can overflow and wrap, which is harmless for a hash.
         /// </summary>
         public override int GetHashCode()
         {
             int hashcode = 0;
 
-            hashcode += Port;
+            hashcode += ParentResourceId;
 
-            if (Ip != null)
-                hashcode += Ip.GetHashCode();
-
-            if (!string.IsNullOrEmpty(Url))
-                hashcode += Url.GetHashCode();
-
-            if (!string.IsNullOrEmpty(Login))
-                hashcode += Login.GetHashCode();
-
-            if (!string.IsNullOrEmpty(Password))
-                hashcode += Password.GetHashCode();
+            hashcode += Id.GetHashCode();
 
             return hashcode;
         }

@@ -9,7 +9,7 @@ namespace CommonTypes.Tests
         [Fact]
         public void RuleSurvivesItsXmlText()
         {
-            var rule = new CheckRuleData { Label = "echo", Url = "http://127.0.0.1/?ip={-ProxyIp-}", Type = CheckRuleType.Regex, Value = "\\d+<b>", Favicon = new byte[] { 0x41, 0, 0x42, 0 } };
+            var rule = new CheckRuleData { Label = "echo", Url = "http://127.0.0.1/?ip={-ProxyIp-}", Type = CheckRuleType.Regex, Value = "\\d+<b>", Favicon = new byte[] { 0x89, 0x50, 0x4E, 0x47, 0, 0, 0, 0x0D, 0x49 } };
 
             var copy = new CheckRuleData();
             copy.FromString(rule.ToString());
@@ -18,6 +18,8 @@ namespace CommonTypes.Tests
             Assert.Equal(CheckRuleType.Regex, copy.Type);
             Assert.Equal("\\d+<b>", copy.Value);
             Assert.Equal(rule.Favicon, copy.Favicon);
+            var unlabelled = new CheckRuleData();
+            Assert.True(unlabelled.Equals(unlabelled.Clone()));
         }
 
         [Fact]

@@ -100,5 +100,12 @@ namespace CommonTypes.Tests
             Assert.Equal(keep + ";" + present + ";", result.CheckRulesString);
             Assert.Equal(CheckState.Unchecked, target.CheckBan);
         }
+
+        [Fact]
+        public void ProxiesEqualByIdHashAlike()
+        {
+            var proxies = new HashSet<ProxyData> { new ProxyData { Id = 1, ParentResourceId = 2, Port = 80 }, new ProxyData { Id = 1, ParentResourceId = 2, Port = 8080 } };
+            Assert.Single(proxies);
+        }
     }
 }
