@@ -22,7 +22,7 @@ namespace SecureStorage
 				// When no reader is attached, position values default to 0.
 				if (reader != null)
 				{
-					return GetColumnOf(reader);
+					return GetLineOf(reader);
 				}
 				return 0;
 			}
@@ -33,7 +33,7 @@ namespace SecureStorage
 			{
 				if (reader != null)
 				{
-					return GetLineOf(reader);
+					return GetColumnOf(reader);
 				}
 				return 0;
 			}
@@ -58,8 +58,8 @@ namespace SecureStorage
 						return string.Format((IFormatProvider)CultureInfo.InvariantCulture, (string)GetResourceString(2736), new object[3]
 						{
 							base.Message,
-							GetColumnNumber(),
-							GetLineNumber()
+							GetLineNumber(),
+							GetColumnNumber()
 						});
 					}
 					return base.Message;
