@@ -69,6 +69,8 @@ namespace CyneRex.SyntaxEditor.Tests
                     Assert.True(HasRed(bitmap, 2 + lineHeight, lineHeight));
                     Assert.False(HasRed(bitmap, 2, lineHeight));
                 }
+                editor.MarkText(4, Color.Red);
+                editor.MarkText(0, 1, 1);
                 editor.MarkText(2, 2, 3);
                 var statement = editor.SyntaxEditor.Document.IndicatorManager.CurrentStatement.GetInstances().Single();
                 Assert.Equal("eco", editor.SyntaxEditor.Document.CurrentSnapshot.GetSubstring(statement.VersionRange.Translate(editor.SyntaxEditor.Document.CurrentSnapshot).TextRange));
@@ -76,6 +78,38 @@ namespace CyneRex.SyntaxEditor.Tests
                 Assert.Equal(0, editor.SyntaxEditor.Document.IndicatorManager.CurrentStatement.Count);
                 using (Bitmap bitmap = Render(editor.SyntaxEditor))
                     Assert.False(HasRed(bitmap, 0, bitmap.Height));
+            }
+        }
+
+        [Fact]
+        public void MarginClickSetsABreakpointAndHoverReportsTheWordUnderTheMouse()
+        {
+            using (Editor editor = new Editor { Size = new Size(300, 120), UseShowSelectText = true })
+            {
+                editor.Text = "one two\nsecond";
+                editor.Breakpoints = null;
+                var view = editor.SyntaxEditor.ActiveView;
+                Rectangle numbers = view.Margins.Single(m => m.Key == "Line Number").VisualElement.Bounds;
+                int y = numbers.Top + 2 + view.DefaultLineHeight + view.DefaultLineHeight / 2;
+                Click(editor.SyntaxEditor, MouseButtons.Left, new Point(numbers.Left + 2, y));
+                Assert.Equal("1", string.Join(",", editor.Breakpoints));
+                Assert.Equal(1, editor.SyntaxEditor.Document.IndicatorManager.Breakpoints.Count);
+
+                List<string> words = new List<string>();
+                editor.OnSelectText += (sender, e) => words.Add(e.Text);
+                Send(editor.SyntaxEditor, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, view.Margins.Max(m => m.VisualElement.Bounds.Right) + 8, y, 0));
+                Assert.Equal("second", string.Join(",", words));
+            }
+        }
+
+        [Fact]
+        public void CSharpAddOnGetsTheSnippetFolderOnceTheResolverIsCreated()
+        {
+            using (Editor editor = new Editor())
+            {
+                editor.CreateDotNetProjectResolver();
+                editor.Language = Language.CSharpAddon;
+                Assert.NotNull(editor.SyntaxEditor.Document.Language.GetService<ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.IntelliPrompt.Implementation.CodeSnippetProvider>().RootFolder);
             }
         }
 

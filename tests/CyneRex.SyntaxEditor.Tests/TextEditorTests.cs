@@ -131,6 +131,22 @@ namespace CyneRex.SyntaxEditor.Tests
         }
 
         [Fact]
+        public void MarkedLinesStayMarkedUntilCancelled()
+        {
+            using (TextEditor editor = new TextEditor())
+            {
+                editor.AddItemToPopUp("Open", new Bitmap(16, 16), 0, false);
+                editor.Text = "l0\nl1\nl2";
+                editor.MarkText(1, 2);
+                var snapshot = editor.SyntaxEditor.Document.CurrentSnapshot;
+                var statement = editor.SyntaxEditor.Document.IndicatorManager.CurrentStatement.GetInstances().Single();
+                Assert.Equal("l0\nl1", snapshot.GetSubstring(statement.VersionRange.Translate(snapshot).TextRange));
+                editor.CancelMarkText();
+                Assert.Equal(0, editor.SyntaxEditor.Document.IndicatorManager.CurrentStatement.Count);
+            }
+        }
+
+        [Fact]
         public void DebugModeMarginClickAddsBreakpointAndQuickWatchGivesWordAtCaret()
         {
             using (TextEditor editor = new TextEditor(new TextEditorSettings()) { FileName = null, Mode = EditorMode.Debug })

@@ -93,10 +93,10 @@ namespace CyneRex.SyntaxEditor.Editor
 			set
 			{
                 language = value;
-				LoadLanguageDefinition();
 				// Snippet folders are loaded only after CreateDotNetProjectResolver has been
 				// called, and only for the add-on languages; the folders are read from Path, so
-				// Path must be set before Language.
+				// Path must be set before Language. They are loaded before the language, whose
+				// change registers the C# folder.
 				if ( language == Language.CSharpAddon ||  language == Language.VBAddon )
 				{
 				    if (_internal)
@@ -105,6 +105,7 @@ namespace CyneRex.SyntaxEditor.Editor
 				        _vbCodeSnippetFolder = (CodeSnippetFolder)CodeSnippetFolder.LoadFrom(Path + @"\Snippets\VB", "VB");
                     }
                 }
+				LoadLanguageDefinition();
 			}
 		}
 
@@ -403,7 +404,7 @@ namespace CyneRex.SyntaxEditor.Editor
 		/// </summary>
 		public void MarkText(int line, Color color)
 		{
-            if (line - 1 >= 0 || line - 1 <= editor.Document.CurrentSnapshot.Lines.Count)
+            if (line - 1 >= 0 && line - 1 < editor.Document.CurrentSnapshot.Lines.Count)
 			{
                 int visibleRange = editor.ActiveView.VisibleViewLines.FullyVisibleCount / 2;
                 if (line - 1 - visibleRange > 0)
@@ -423,7 +424,7 @@ namespace CyneRex.SyntaxEditor.Editor
 
         public void MarkText(int line, int start, int length)
         {
-            if (line - 1 >= 0 || line - 1 <= editor.Document.CurrentSnapshot.Lines.Count)
+            if (line - 1 >= 0 && line - 1 < editor.Document.CurrentSnapshot.Lines.Count)
             {
                 int visibleRange = editor.ActiveView.VisibleViewLines.FullyVisibleCount / 2;
                 if (line - 1 - visibleRange > 0)
@@ -595,9 +596,9 @@ namespace CyneRex.SyntaxEditor.Editor
                 // clicks in the text area are ignored.
                 if (hitTest.Type == HitTestResultType.ViewMargin && hitTest.ViewMargin.Key != "Indicator")
 				{
-					// The display line is what is stored in Breakpoints, while GoToLine uses the
-					// document line; with word wrap off these are the same number.
-					int line = hitTest.Position.DisplayLine;
+					// The zero-based document line is stored in Breakpoints, as the setter and the
+					// rebuild after edits take it.
+					int line = hitTest.Position.Line;
 
 				    GoToLine(hitTest.Position.Line);
 				    if (editor.ActiveView.Selection.Length == 0)
@@ -615,7 +616,7 @@ namespace CyneRex.SyntaxEditor.Editor
 				    // The indicator is toggled first, then the list is updated to match, so a
 				    // second click on the same line removes both.
 				    editor.Document.IndicatorManager.Breakpoints.Toggle(editor.ActiveView.Selection.SnapshotRange);
-					if (Breakpoints == null) Breakpoints = new List<int>();
+					if (Breakpoints == null) _breakpoints = new List<int>();
 					if (Breakpoints.Contains(line) == false) Breakpoints.Add(line);
 					else Breakpoints.Remove(line);
 
@@ -660,7 +661,7 @@ namespace CyneRex.SyntaxEditor.Editor
             VariableInfo.Visible = false;
             if (!UseShowSelectText) return;
             TextPosition position = editor.ActiveView.LocationToPosition(e.Location, LocationToPositionAlgorithm.Closest);
-            int charIndex = position.Character;
+            int charIndex = editor.ActiveView.PositionToOffset(position);
 
             if (charIndex != -1)
             {

@@ -920,8 +920,10 @@ namespace CyneRex.SyntaxEditor.CodeCreator.Controls
 		/// <param name="endLine">Конечная строка, до которой необходимо выделить цветом</param>
 		public void MarkText(int startLine, int endLine)
 		{
-			// Int32.MaxValue as the end column is intended to reach the end of the last line.
-			this.MarkText(startLine, endLine, 0, Int32.MaxValue);
+			// Column 1 of startLine to one past the last character of endLine marks the whole lines;
+			// a line outside the document marks nothing, as in the four-argument form.
+			int endColumn = endLine >= 1 && endLine <= this.editor.Document.CurrentSnapshot.Lines.Count ? this.editor.Document.CurrentSnapshot.Lines[endLine - 1].Text.Length + 1 : 0;
+			this.MarkText(startLine, endLine, 1, endColumn);
 		}
 
 		/// <summary>
@@ -930,6 +932,7 @@ namespace CyneRex.SyntaxEditor.CodeCreator.Controls
 		public void CancelMarkText()
 		{
 			this.editor.Document.IndicatorManager.Clear<MarkedTextIndicatorTagger, MarkedTextIndicator>();
+			this.editor.Document.IndicatorManager.CurrentStatement.Clear();
 		}
 
 		/// <summary>
@@ -1261,10 +1264,10 @@ namespace CyneRex.SyntaxEditor.CodeCreator.Controls
 					this.TextEditorSettings = settings;
 				}
 				
-				// The parameterless constructor passes null, so this line depends on
-				// TextEditorSettings already having a value. Any exception in this block is
-				// swallowed, and the remaining initialization steps in the block are then skipped.
-				this.TextEditorSettings.SettingsToEditor(this.editor);
+				// The parameterless constructor passes null, which leaves the editor's own settings.
+				// Any exception in this block is swallowed, and the remaining initialization steps in
+				// the block are then skipped.
+				this.TextEditorSettings?.SettingsToEditor(this.editor);
 
 				this.popUpShown = false;
 
